@@ -1,0 +1,24 @@
+namespace ET
+{
+    [FriendClass(typeof(BMSGLogicComponent))]
+    public static class BMSGLogicComponentSystem
+    {
+        public static void Excute(this BMSGLogicComponent self)
+        {
+            // The buff that GenBuff creates from this skill carries the effect.
+            WJSSSkillEntitySystem.GenBuff(self.skill);
+        }
+
+        public class AwakeSystem : AwakeSystem<BMSGLogicComponent>
+        {
+        }
+
+        public class DestroySystem : DestroyBeforeSystem<BMSGLogicComponent>
+        {
+            public override void Destroy(BMSGLogicComponent self)
+            {
+                
+            }
+        }
+    }
+}

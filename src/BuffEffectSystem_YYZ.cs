@@ -1,0 +1,63 @@
+using Sirenix.OdinInspector;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace ET
+{
+    [FriendClass(typeof(YYZBuffComponent))]
+    public static class YYZBuffComponentSystem
+    {
+        public static int AddDamageFunc(this YYZBuffComponent self)
+        {
+            // This bonus is only for EquipType 0 weapons. It gives three damage per WuXing point,
+            // so WuXing 10 adds 30.
+            if(self.buff.from.combo.equipConfig.EquipType != 0)
+            {
+                return 0;
+            }
+            var wx = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing];
+            return ((int)wx) * 3;
+        }
+        /// <summary>
+        /// The buff is queued for removal after one ChuZhao and dropped when ChuZhaoEnd flushes
+        /// RemoveList.
+        /// </summary>
+        public static  void ChuZhaoEnd(this YYZBuffComponent self,ChuZhaoInfoEntity info)
+        {
+            var buff = self.buff;
+            WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,buff);
+        }
+        
+        public class AwakeSystem : AwakeSystem<YYZBuffComponent>
+        {
+        }
+        public class DestroySystem : DestroyBeforeSystem<YYZBuffComponent>
+        {
+         
+            public override void Destroy(YYZBuffComponent self)
+            {
+                
+            }
+        }
+    }
+
+    [FriendClass(typeof(YYZLogicComponent))]
+    public static class YYZLogicComponentSystem
+    {
+        public static void Excute(this YYZLogicComponent self)
+        {
+            WJSSSkillEntitySystem.GenBuff(self.skill);
+        }
+        public class AwakeSystem : AwakeSystem<YYZLogicComponent>
+        {
+        }
+        public class DestroySystem : DestroyBeforeSystem<YYZLogicComponent>
+        {
+         
+            public override void Destroy(YYZLogicComponent self)
+            {
+                
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace ET
+{
+    [FriendClass(typeof(DGBFLogicComponent))]
+    public static class DGBFLogicComponentSystem
+    {
+        public static void Excute(this DGBFLogicComponent self)
+        {
+            // This logic only creates its buff. The damage bonus lives in the matching buff
+            // component.
+            Log.Debug("开启buff");
+            WJSSSkillEntitySystem.GenBuff(self.skill);
+        }
+
+        public class AwakeSystem : AwakeSystem<DGBFLogicComponent>
+        {
+            
+        }
+
+        public class DestroySystem : DestroyBeforeSystem<DGBFLogicComponent>
+        {
+            public override void Destroy(DGBFLogicComponent self)
+            {
+                
+            }
+        }
+    }
+}

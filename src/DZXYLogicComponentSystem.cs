@@ -1,0 +1,27 @@
+using fui_common;
+
+namespace ET
+{
+    [FriendClass(typeof(DZXYLogicComponent))]
+    public static class DZXYLogicComponentSystem
+    {
+        public static void Excute(this DZXYLogicComponent self)
+        {
+            // Like the other logics, this only creates the buff from its skill.
+            WJSSSkillEntitySystem.GenBuff(self.skill);
+        }
+
+        public class AwakeSystem : AwakeSystem<DZXYLogicComponent>
+        {
+            
+        }
+
+        public class DestroySystem : DestroyBeforeSystem<DZXYLogicComponent>
+        {
+            public override void Destroy(DZXYLogicComponent self)
+            {
+                
+            }
+        }
+    }
+}

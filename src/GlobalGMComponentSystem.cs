@@ -1,0 +1,172 @@
+using DG.Tweening;
+using FairyGUI;
+using Game;
+using UnityEngine;
+
+namespace ET
+{
+    public static class GlobalGMComponentSystem
+    {
+        public static void SelectMat(this GlobalGMComponent self, EventContext context)
+        {
+            var b = (GButton)context.data;
+            var matId = (int)b.data;
+
+            // Rebinds the add button each time a material is picked, so the button always adds the
+            // most recently selected material id only; picking again replaces the earlier handler
+            // instead of stacking it.
+            self.GMCom.m_AddMatBtn.self.onClick.Set(
+                () =>
+                {
+                    // The count comes from the popup's title text; int.Parse throws if that title
+                    // is not a plain integer.
+                    var count = int.Parse(self.GMCom.m_MatCountPop.self.title);
+                    // After changing the bag, the wave and BXS counters are refreshed so the
+                    // visible material counts match the bag.
+                    WJSSBagComponentSystem.AddMat(WJSSBagComponent.Instance, matId, count);
+                    WJSSMainWaveComponentSystem.RefreshMatCount(WJSSMainWaveComponent.Instance);
+                    WJSSBXSComponentSystem.RefreshBXSCount(WJSSBXSComponent.Instance);
+                });
+        }
+
+        public static void SelectEquip(this GlobalGMComponent self, EventContext context)
+        {
+            var b = (GButton)context.data;
+            var equipId = (int)b.data;
+            // Each click grants exactly one of the selected equipment material.
+            WJSSBagComponentSystem.AddEquipMat(WJSSBagComponent.Instance, equipId, 1);
+        }
+
+        public static void SelectSkill(this GlobalGMComponent self, EventContext context)
+        {
+            var b = (GButton)context.data;
+            var skillId = (int)b.data;
+            var config = WJSSSkillConfigCategory.Instance.Get(skillId);
+            // Skill type 0 goes to AddNeiGong with no count; every other type is added as one
+            // ZhaoShi material.
+            if (config.SkillType == 0)
+            {
+                WJSSBagComponentSystem.AddNeiGong(WJSSBagComponent.Instance, skillId);
+            }
+            else
+            {
+                WJSSBagComponentSystem.AddZhaoShiMat(WJSSBagComponent.Instance, skillId, 1);
+            }
+        }
+
+        /// <summary>
+        /// Toggles the log overlay: ReporterGUI being present on the Reporter object is the only
+        /// record of whether the panel is open.
+        /// </summary>
+        public static void ShowLog(this GlobalGMComponent self)
+        {
+            self.Reporter.TryGetComponent<ReporterGUI>(out var com);
+            if (com)
+            {
+                // Hide and remove the GUI before deactivating the object, so the next toggle sees
+                // no ReporterGUI and takes the open branch.
+                self.Reporter.GetComponent<Reporter>().show = false;
+                Object.DestroyImmediate(com);
+                self.SetReporterState(false);
+            }
+            else
+            {
+                // The object is activated first so the Reporter and the newly added ReporterGUI
+                // start on an active GameObject.
+                self.SetReporterState(true);
+                self.Reporter.GetComponent<Reporter>().show = true;
+                self.Reporter.AddComponent<ReporterGUI>();
+            }
+        }
+
+        public static void SetReporterState(this GlobalGMComponent self, bool state)
+        {
+            if (self.Reporter == null)
+            {
+                return;
+            }
+
+            self.Reporter.gameObject.SetActive(state);
+        }
+
+        public class AwakeSystem : AwakeSystem<GlobalGMComponent>
+        {
+            public override void Awake(GlobalGMComponent self)
+            {
+                TestComponent testCom = Game.Scene.GetComponent<TestComponent>();
+                // The GM panel handlers are wired only in PC editor mode; elsewhere the buttons
+                // keep no handlers from here.
+                if (!testCom.IsPCEditorMode)
+                {
+                    return;
+                }
+
+                self.GMCom.m_SelectMat.list.onClickItem.Add(self.SelectMat);
+                self.GMCom.m_SelectEquip.list.onClickItem.Add(self.SelectEquip);
+                self.GMCom.m_SelectSkill.list.onClickItem.Add(self.SelectSkill);
+                self.GMCom.m_AttackBtn.self.onClick.Set(
+                    () =>
+                    {
+                        WJSSHeroCardComponentSystem.AdvanceWeaponCombo(WJSSHeroCardComponent.Instance);
+                    });
+                self.GMCom.m_FullStateComBtn.self.onClick.Set(() =>
+                {
+                    var nc = WJSSHeroCardComponent.Instance.CardEntity.numCom;
+                    // Restores health by copying MaxHP into HPBase.
+                    nc[NumericType.HPBase] = nc[NumericType.MaxHP];
+                });
+                self.GMCom.m_GenGuBtn.self.onClick.Set(() =>
+                {
+                    WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase] += 100;
+                });
+                self.GMCom.m_WuXingBtn.self.onClick.Set(() =>
+                {
+                    WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXingBase] += 100;
+                });
+                self.GMCom.m_kickBtn.self.onClick.Set(() =>
+                {
+                    WJSSBattleDamageCalComponentSystem.Dead(WJSSHeroCardComponent.Instance.DamageCom);
+                });
+                self.GMCom.m_ScoreRowardBtn.self.onClick.Set(() =>
+                {
+                    WJSSMainWaveComponentSystem.GetInNextDoor(WJSSMainWaveComponent.Instance);
+                });
+                self.GMCom.m_AddLevelBtn.self.onClick.Set(() =>
+                {
+                    WJSSHeroCardComponentSystem.AddLevel(WJSSHeroCardComponent.Instance);
+                });
+                self.GMCom.m_LogBtn.self.onClick.Set(
+                    () =>
+                    {
+                        Log.Debug("log click");
+                        self.ShowLog();
+                    });
+                self.GMCom.m_ADBtn.self.onClick.Set(() =>
+                {
+                    CSJADComponent.Instance.ForceShowRewardAd(
+                        () =>
+                        {
+                            Log.Debug("ad  success");
+                        });
+                });
+            }
+        }
+
+        public class UpdateSystem : UpdateSystem<GlobalGMComponent>
+        {
+            public override void Update(GlobalGMComponent self)
+            {
+                #region E 助手模式下的 GM 调用（直接GM 调用）
+
+                // Only exits early; nothing runs after this check, so Update has no effect in any
+                // mode.
+                if (!TestComponent.Instance.IsPCEditorMode && GlobalGMComponent.isGMState)
+                {
+                    return;
+                }
+
+                #endregion
+            }
+        }
+    }
+}

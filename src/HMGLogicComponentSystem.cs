@@ -1,0 +1,29 @@
+namespace ET
+{
+ 	public static class HMGLogicComponentSystem
+	{
+		/// <summary>
+		/// Applies at once with no buff, so there is no later removal.
+		/// </summary>
+		public static void Excute(this HMGLogicComponent self)
+		{
+			long genguAdd = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase];
+			// Adds a flat 30 to GenGuBase each time this runs, so repeated runs stack.
+			WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase] = genguAdd + 30;
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<HMGLogicComponent>
+		{
+			public override void Awake(HMGLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<HMGLogicComponent>
+		{
+			public override void Destroy(HMGLogicComponent self)
+			{
+			}
+		}
+	}
+}

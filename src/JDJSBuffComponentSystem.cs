@@ -1,0 +1,42 @@
+namespace ET
+{
+	public static class JDJSBuffComponentSystem
+	{
+		/// <summary>
+		/// Bonus applies only when the next weapon is a left one.
+		/// </summary>
+		public static int AddDamageFunc(this JDJSBuffComponent self)
+		{
+			int val = 0;
+			if (WJSSHeroCardComponentSystem.GetNextWeapon(WJSSHeroCardComponent.Instance).isLeft)
+			{
+				// 65% of WuXing, truncated, e.g. WuXing 20 gives 20*65/100 = 13.
+				val = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 65 / 100;
+			}
+			return val;
+		}
+
+		
+		/// <summary>
+		/// The buff lasts for exactly one strike.
+		/// </summary>
+		public static void ChuZhaoEnd(this JDJSBuffComponent self, ChuZhaoInfoEntity info)
+		{
+			WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance, self.buff);
+		}
+		
+		public class AwakeSystem : AwakeSystem<JDJSBuffComponent>
+		{
+			public override void Awake(JDJSBuffComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<JDJSBuffComponent>
+		{
+			public override void Destroy(JDJSBuffComponent self)
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,25 @@
+namespace ET
+{
+ 	public static class JYBGZLogicComponentSystem
+	{
+		public static void Excute(this JYBGZLogicComponent self)
+		{
+			// Only creates the buff; the HP condition is checked when damage is added.
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<JYBGZLogicComponent>
+		{
+			public override void Awake(JYBGZLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<JYBGZLogicComponent>
+		{
+			public override void Destroy(JYBGZLogicComponent self)
+			{
+			}
+		}
+	}
+}

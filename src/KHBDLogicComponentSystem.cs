@@ -1,0 +1,24 @@
+namespace ET
+{
+ 	public static class KHBDLogicComponentSystem
+	{
+		public static void Excute(this KHBDLogicComponent self)
+		{
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<KHBDLogicComponent>
+		{
+			public override void Awake(KHBDLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<KHBDLogicComponent>
+		{
+			public override void Destroy(KHBDLogicComponent self)
+			{
+			}
+		}
+	}
+}

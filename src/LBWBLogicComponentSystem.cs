@@ -1,0 +1,24 @@
+namespace ET
+{
+ 	public static class LBWBLogicComponentSystem
+	{
+		public static void Excute(this LBWBLogicComponent self)
+		{
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<LBWBLogicComponent>
+		{
+			public override void Awake(LBWBLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<LBWBLogicComponent>
+		{
+			public override void Destroy(LBWBLogicComponent self)
+			{
+			}
+		}
+	}
+}

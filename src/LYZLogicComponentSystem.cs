@@ -1,0 +1,24 @@
+namespace ET
+{
+ 	public static class LYZLogicComponentSystem
+	{
+		public static void Excute(this LYZLogicComponent self)
+		{
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<LYZLogicComponent>
+		{
+			public override void Awake(LYZLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<LYZLogicComponent>
+		{
+			public override void Destroy(LYZLogicComponent self)
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace ET
+{
+ 	public static class PXJFLogicComponentSystem
+	{
+		public static void Excute(this PXJFLogicComponent self)
+		{
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<PXJFLogicComponent>
+		{
+			public override void Awake(PXJFLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<PXJFLogicComponent>
+		{
+			public override void Destroy(PXJFLogicComponent self)
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace ET
+{
+ 	public static class TJJLogicComponentSystem
+	{
+		public static void Excute(this TJJLogicComponent self)
+		{
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<TJJLogicComponent>
+		{
+			public override void Awake(TJJLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<TJJLogicComponent>
+		{
+			public override void Destroy(TJJLogicComponent self)
+			{
+			}
+		}
+	}
+}

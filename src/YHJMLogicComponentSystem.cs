@@ -1,0 +1,24 @@
+namespace ET
+{
+ 	public static class YHJMLogicComponentSystem
+	{
+		public static void Excute(this YHJMLogicComponent self)
+		{
+			WJSSSkillEntitySystem.GenBuff(self.skill);
+		}
+ 		
+		public class AwakeSystem : AwakeSystem<YHJMLogicComponent>
+		{
+			public override void Awake(YHJMLogicComponent self)
+			{
+			}
+		}
+
+		public class DestroySystem : DestroyBeforeSystem<YHJMLogicComponent>
+		{
+			public override void Destroy(YHJMLogicComponent self)
+			{
+			}
+		}
+	}
+}
