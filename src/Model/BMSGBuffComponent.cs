@@ -1,0 +1,8 @@
+namespace ET
+{
+	public class BMSGBuffComponent : Entity
+	{
+		public BuffEntity buff;
+		public int DamageLeft;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class BMSGLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class DGBFBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

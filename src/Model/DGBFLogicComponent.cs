@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class DGBFLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

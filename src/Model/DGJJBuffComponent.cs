@@ -1,0 +1,8 @@
+namespace ET
+{
+	public class DGJJBuffComponent : Entity
+	{
+		public BuffEntity buff;
+		public int AddCount;
+	}
+}

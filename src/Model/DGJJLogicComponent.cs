@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class DGJJLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

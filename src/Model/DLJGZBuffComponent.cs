@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class DLJGZBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

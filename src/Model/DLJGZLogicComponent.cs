@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class DLJGZLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

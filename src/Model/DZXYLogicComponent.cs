@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class DZXYLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

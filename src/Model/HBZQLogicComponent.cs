@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class HBZQLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class HGDFBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class HGDFLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

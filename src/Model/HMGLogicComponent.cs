@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class HMGLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JDJSBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

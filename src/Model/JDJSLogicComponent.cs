@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JDJSLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JDMZBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JDMZLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

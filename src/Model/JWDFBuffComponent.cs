@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JWDFBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

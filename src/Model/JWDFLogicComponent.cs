@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JWDFLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

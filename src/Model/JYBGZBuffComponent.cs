@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JYBGZBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

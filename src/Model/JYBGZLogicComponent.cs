@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class JYBGZLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

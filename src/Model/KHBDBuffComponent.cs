@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class KHBDBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class KHBDLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,9 @@
+namespace ET
+{
+	public class LBWBBuffComponent : Entity
+	{
+		public BuffEntity buff;
+		public int AddWX;
+		public int AddCount;
+	}
+}

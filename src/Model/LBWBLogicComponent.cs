@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class LBWBLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class LYZBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class LYZLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

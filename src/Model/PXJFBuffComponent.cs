@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class PXJFBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class PXJFLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class QSQBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

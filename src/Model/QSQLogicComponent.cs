@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class QSQLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

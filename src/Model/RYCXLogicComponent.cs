@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class RYCXLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

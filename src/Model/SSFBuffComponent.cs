@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class SSFBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class SSFLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

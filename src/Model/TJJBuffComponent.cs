@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class TJJBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

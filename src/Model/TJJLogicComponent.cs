@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class TJJLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class TJQBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class TJQLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

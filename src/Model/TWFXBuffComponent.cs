@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class TWFXBuffComponent : Entity
+	{
+		public BuffEntity buff;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+	public class TWFXLogicComponent : Entity
+	{
+		public WJSSSkillEntity skill;
+	}
+}

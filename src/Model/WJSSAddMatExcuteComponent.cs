@@ -1,0 +1,7 @@
+namespace ET
+{
+    public class WJSSAddMatExcuteComponent : Entity
+    {
+        public WJSSMatCardComponent matCom;
+    }
+}

@@ -1,0 +1,8 @@
+namespace ET
+{
+    public class WJSSEquipCardComponent : Entity
+    {
+        public WJSSBlockCardEntity cardEntity;
+        public WJSSMainWaveCardLogicComponent MainWaveLogic;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+    public class WJSSGaiBangMapComponent : Entity
+    {
+        public static WJSSGaiBangMapComponent Instance;
+    }
+}

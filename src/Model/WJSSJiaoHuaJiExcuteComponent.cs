@@ -1,0 +1,7 @@
+namespace ET
+{
+    public class WJSSJiaoHuaJiExcuteComponent : Entity
+    {
+        public WJSSMatCardComponent matCom;
+    }
+}

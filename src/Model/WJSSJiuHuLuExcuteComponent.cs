@@ -1,0 +1,7 @@
+namespace ET
+{
+    public class WJSSJiuHuLuExcuteComponent : Entity
+    {
+        public WJSSMatCardComponent matCom;
+    }
+}

@@ -1,0 +1,8 @@
+namespace ET
+{
+    public class WJSSKuangBaoComponent : Entity
+    {
+        public static WJSSKuangBaoComponent Instance;
+        public MapProgress progress;
+    }
+}
