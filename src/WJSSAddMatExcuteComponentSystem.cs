@@ -13,6 +13,12 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<WJSSAddMatExcuteComponent>
         {
+            public override void Awake(WJSSAddMatExcuteComponent self)
+            {
+                self.matCom = self.GetParent<WJSSBlockCardEntity>().GetComponent<WJSSMatCardComponent>();
+                self.matCom.MainWaveLogic.Excute = self.Excute;
+                self.matCom.MainWaveLogic.ResPrizeAction = () => WJSSBagComponentSystem.AddMat(WJSSBagComponent.Instance, self.matCom.matConfig.Id, self.matCom.matConfig.Data[0]);
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<WJSSAddMatExcuteComponent>

@@ -20,6 +20,14 @@ namespace ET
 			}
 		}
 
+		public static void InitCard(WJSSEquipCardComponent self)
+		{
+			WJSSEquipConfig config = WJSSEquipConfigCategory.Instance.Get(self.MainWaveLogic.ConfigId);
+			self.MainWaveLogic.card.m_title.text = config.EquipName;
+			self.MainWaveLogic.card.m_EquipDesc.text = "攻击 " + config.Damage;
+			self.MainWaveLogic.Excute = self.Excute;
+		}
+
 		/// <summary>
 		/// Picking up an equipment card adds one of its config item to the bag, then shifts the
 		/// board down.

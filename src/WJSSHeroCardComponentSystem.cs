@@ -51,6 +51,13 @@ namespace ET
         {
             public override void Awake(WJSSHeroCardComponent self)
             {
+                // A new hero starts in the middle lane, as after Reset.
+                GameRecordComponent.Instance.GameRecord.HeroData.Pos = 1;
+                self.InitHeroCard(GameRecordComponent.Instance.GameRecord.HeroData);
+                WJSSBlockCardEntitySystem.InitHeroNum(self.CardEntity, 1001);
+                self.InitHeroData();
+                self.InitNeiGongDict();
+                self.RefreshCard();
             }
         }
 
@@ -58,7 +65,37 @@ namespace ET
         {
             public override void Awake(WJSSHeroCardComponent self, HeroData a)
             {
+                self.InitHeroCard(a);
+                WJSSBlockCardEntitySystem.InitHeroNumByRecord(self.CardEntity, 1001, a);
+                self.SetHeroLevelNum(a.Level + 1000);
+                self.InitNeiGongDict();
+                // The level and NeiGong bonuses raise MaxHP and HP with it, so the saved HP is
+                // set again last.
+                self.CardEntity.numCom.Set(NumericType.HPBase, a.HeroBaseProDict[10001]);
+                for (int i = 0; i < a.LeftEquipList.Count; i++)
+                {
+                    self.AddLeftWeapon(a.LeftEquipList[i]);
+                    self.AddRightWeapon(a.RightEquipList[i]);
+                }
+                self.RefreshCard();
             }
+        }
+
+        private static void InitHeroCard(this WJSSHeroCardComponent self, HeroData data)
+        {
+            WJSSHeroCardComponent.Instance = self;
+            self.CardEntity = self.GetParent<WJSSBlockCardEntity>();
+            self.HeroCard = FUI_MainPanelComponent.Instance.mainPanel.m_Hero;
+            self.EquipSkillCom = FUI_MainPanelComponent.Instance.mainPanel.m_SkillConfigCom;
+            self.data = data;
+            self.DamageCom = self.CardEntity.AddComponent<WJSSBattleDamageCalComponent>();
+            self.LeftWeaponComList = new List<WJSSEquipComboEntity>();
+            self.RightWeaponComList = new List<WJSSEquipComboEntity>();
+            self.NeiGongDict = new Dictionary<int, SkillData>();
+            self.maxLevel = WJSSLevelExpConfigCategory.Instance.GetAll().Count;
+            self.TargetPos = data.Pos;
+            self.HeroCard.self.position = new Vector3(CommonValue.HeroRowX[data.Pos], self.HeroCard.self.position.y);
+            self.CardEntity.RefreshCard = self.RefreshCard;
         }
 
         public static void StartBattle(this WJSSHeroCardComponent self)
@@ -491,6 +528,7 @@ namespace ET
         {
             // This stops the default drag so the list item stays in its list and only the drag
             // icon moves.
+            self.DragType = 0;
             context.PreventDefault();
             // The fourth argument is the touch id taken from the drag-start event. The list item
             // itself becomes the drag data, which is why every drop handler casts context.data to
@@ -501,6 +539,7 @@ namespace ET
 
         public static void OnDragCastWeaponStart(this WJSSHeroCardComponent self, FairyGUI.EventContext context, GComponent listItem)
         {
+            self.DragType = 0;
             context.PreventDefault();
             DragDropManager.inst.StartDrag(null, "ui://hk794iywdq26aq", listItem, (int)context.data);
             self.EquipSkillCom.m_CastDragCtrl.selectedIndex = 1;
@@ -508,6 +547,7 @@ namespace ET
 
         public static void OnDragSkillStart(this WJSSHeroCardComponent self, FairyGUI.EventContext context, GComponent listItem)
         {
+            self.DragType = 1;
             context.PreventDefault();
             DragDropManager.inst.StartDrag(null, "ui://hk794iywdq26aq", listItem, (int)context.data);
             self.EquipSkillCom.m_DragCtrl.selectedIndex = 1;

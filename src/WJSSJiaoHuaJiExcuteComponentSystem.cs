@@ -31,7 +31,12 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<WJSSJiaoHuaJiExcuteComponent>
         {
-            
+            public override void Awake(WJSSJiaoHuaJiExcuteComponent self)
+            {
+                self.matCom = self.GetParent<WJSSBlockCardEntity>().GetComponent<WJSSMatCardComponent>();
+                self.matCom.MainWaveLogic.Excute = self.Excute;
+                self.matCom.MainWaveLogic.ResPrizeAction = self.AddPrizeDirectly;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<WJSSJiaoHuaJiExcuteComponent>

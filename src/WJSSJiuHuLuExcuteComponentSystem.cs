@@ -35,7 +35,12 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<WJSSJiuHuLuExcuteComponent>
         {
-            
+            public override void Awake(WJSSJiuHuLuExcuteComponent self)
+            {
+                self.matCom = self.GetParent<WJSSBlockCardEntity>().GetComponent<WJSSMatCardComponent>();
+                self.matCom.MainWaveLogic.Excute = self.Excute;
+                self.matCom.MainWaveLogic.ResPrizeAction = self.AddPrizeDirectly;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<WJSSJiuHuLuExcuteComponent>

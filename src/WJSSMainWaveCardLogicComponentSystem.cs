@@ -12,7 +12,14 @@ namespace ET
         {
             public override void Awake(WJSSMainWaveCardLogicComponent self)
             {
-                
+                // Each pooled card gets its view on the board and the three type components; the
+                // type's InitCard then sets what the card does.
+                self.card = FUI_MonsterCard.CreateInstance(self);
+                FUI_MainPanelComponent.Instance.mainPanel.m_MainWaveCom.self.AddChild(self.card.self);
+                self.card.self.position = CommonValue.CardDefaultPos;
+                self.CardEntity.AddComponent<WJSSMonsterCardComponent>().MainWaveLogic = self;
+                self.CardEntity.AddComponent<WJSSEquipCardComponent>().MainWaveLogic = self;
+                self.CardEntity.AddComponent<WJSSMatCardComponent>().MainWaveLogic = self;
             }
         }
         

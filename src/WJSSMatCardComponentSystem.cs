@@ -13,6 +13,18 @@ namespace ET
         }
 
 
+        /// <summary>
+        /// The mat config's SelectLogicCom component is added to the card; its Awake sets what
+        /// the card does when the hero reaches it.
+        /// </summary>
+        public static void InitCard(WJSSMatCardComponent self)
+        {
+            self.matConfig = WJSSMatConfigCategory.Instance.Get(self.MainWaveLogic.ConfigId);
+            self.MainWaveLogic.card.m_title.text = self.matConfig.MatName;
+            self.cardEntity.AddComponent(Game.EventSystem.GetType($"ET.{self.matConfig.SelectLogicCom}"));
+            self.MainWaveLogic.Reset = self.ResetCard;
+        }
+
         public class AwakeSystem : AwakeSystem<WJSSMatCardComponent>
         {
             public override void Awake(WJSSMatCardComponent self)

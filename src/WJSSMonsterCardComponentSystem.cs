@@ -140,6 +140,34 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<WJSSMonsterCardComponent>
         {
+            public override void Awake(WJSSMonsterCardComponent self)
+            {
+                self.CardEntity = self.GetParent<WJSSBlockCardEntity>();
+                self.MainWaveLogic = self.CardEntity.GetComponent<WJSSMainWaveCardLogicComponent>();
+                self.DamageCom = self.CardEntity.AddComponent<WJSSBattleDamageCalComponent>();
+                self.DamageCom.DeadAction = self.DeadAction;
+            }
+        }
+
+        public static void InitCard(WJSSMonsterCardComponent self)
+        {
+            WJSSBlockCardEntitySystem.InitCard(self.CardEntity, self.cardData.ConfigId);
+            self.config = self.CardEntity.config;
+            self.DamageCom.ResetCache();
+            if (self.cardData.KBState)
+            {
+                self.CardEntity.numCom[NumericType.MaxHPPct] = 50L;
+                self.CardEntity.numCom[NumericType.DamagePct] = 50L;
+            }
+            string[] names = WJSSMainWaveComponent.Instance.MonsterNameArr;
+            self.card.m_title.text = names[(self.cardData.ConfigId - 2001) % names.Length];
+            self.card.m_MonsterDesc.text = "攻击 " + self.CardEntity.numCom[NumericType.Damage];
+            self.card.m_BXSCtrl.selectedIndex = self.cardData.BXSState ? 1 : 0;
+            self.card.m_KBCtrl.selectedIndex = self.cardData.KBState ? 1 : 0;
+            self.CardEntity.RefreshCard = self.MainWaveLogic.RefreshCard;
+            self.MainWaveLogic.RefreshCard();
+            self.MainWaveLogic.Excute = self.HeroExcute;
+            self.MainWaveLogic.Reset = self.ResetCard;
         }
 
         public class DestroySystem : DestroyBeforeSystem<WJSSMonsterCardComponent>
