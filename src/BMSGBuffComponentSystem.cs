@@ -45,6 +45,13 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<BMSGBuffComponent>
         {
+            public override void Awake(BMSGBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamageAdd = self.AddDamageFunc;
+                self.buff.CastGetDamageAdd = self.CastAddDamageFunc;
+                self.buff.AttackHandleFunc = self.RequestHandle;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<BMSGBuffComponent>

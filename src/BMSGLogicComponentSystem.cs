@@ -11,6 +11,11 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<BMSGLogicComponent>
         {
+            public override void Awake(BMSGLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<BMSGLogicComponent>

@@ -38,6 +38,12 @@ namespace ET
         }
         public class AwakeSystem : AwakeSystem<YXJFBuffComponent>
         {
+            public override void Awake(YXJFBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.AttackHandleFunc = self.RequestHandle;
+                self.buff.Refresh = self.Refresh;
+            }
         }
         public class DestroySystem : DestroyBeforeSystem<YXJFBuffComponent>
         {
@@ -55,6 +61,11 @@ namespace ET
         }
         public class AwakeSystem : AwakeSystem<YXJFLogicComponent>
         {
+            public override void Awake(YXJFLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
         public class DestroySystem : DestroyBeforeSystem<YXJFLogicComponent>
         {

@@ -52,6 +52,11 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<YYGFBuffComponent>
         {
+            public override void Awake(YYGFBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamageAdd = self.AddDamageFunc;
+            }
         }
         public class DestroySystem : DestroyBeforeSystem<YYGFBuffComponent>
         {
@@ -72,6 +77,11 @@ namespace ET
         }
         public class AwakeSystem : AwakeSystem<YYGFLogicComponent>
         {
+            public override void Awake(YYGFLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
         public class DestroySystem : DestroyBeforeSystem<YYGFLogicComponent>
         {

@@ -30,6 +30,11 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<YYZBuffComponent>
         {
+            public override void Awake(YYZBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamageAdd = self.AddDamageFunc;
+            }
         }
         public class DestroySystem : DestroyBeforeSystem<YYZBuffComponent>
         {
@@ -50,6 +55,11 @@ namespace ET
         }
         public class AwakeSystem : AwakeSystem<YYZLogicComponent>
         {
+            public override void Awake(YYZLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
         public class DestroySystem : DestroyBeforeSystem<YYZLogicComponent>
         {

@@ -24,6 +24,12 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<DGBFBuffComponent>
         {
+            public override void Awake(DGBFBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamageAdd = self.AddDamageFunc;
+                self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
+            }
         }
     }
 }

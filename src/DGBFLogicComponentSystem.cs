@@ -13,7 +13,11 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<DGBFLogicComponent>
         {
-            
+            public override void Awake(DGBFLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DGBFLogicComponent>

@@ -36,6 +36,14 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<DGJJBuffComponent>
         {
+            public override void Awake(DGJJBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamageAdd = self.AddDamageFunc;
+                self.buff.CastGetDamageAdd = self.CastAddDamageFunc;
+                self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
+                self.buff.Refresh = self.Refresh;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DGJJBuffComponent>

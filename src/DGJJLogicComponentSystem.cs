@@ -11,7 +11,11 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<DGJJLogicComponent>
         {
-            
+            public override void Awake(DGJJLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DGJJLogicComponent>

@@ -25,6 +25,12 @@ namespace ET
         
         public class AwakeSystem : AwakeSystem<DLJGZBuffComponent>
         {
+            public override void Awake(DLJGZBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamagePct = self.AddDamagePctFunc;
+                self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DLJGZBuffComponent>

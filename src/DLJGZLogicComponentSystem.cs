@@ -11,7 +11,11 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<DLJGZLogicComponent>
         {
-            
+            public override void Awake(DLJGZLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DLJGZLogicComponent>

@@ -44,6 +44,13 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<DZXYBuffComponent>
         {
+            public override void Awake(DZXYBuffComponent self)
+            {
+                self.buff = self.GetParent<BuffEntity>();
+                self.buff.GetDamageAdd = self.AddDamageFunc;
+                self.buff.CastGetDamageAdd = self.CastAddDamageFunc;
+                self.buff.AttackHandleFunc = self.RequestHandle;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DZXYBuffComponent>

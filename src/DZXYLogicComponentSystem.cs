@@ -13,7 +13,11 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<DZXYLogicComponent>
         {
-            
+            public override void Awake(DZXYLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<DZXYLogicComponent>

@@ -42,7 +42,11 @@ namespace ET
 
         public class AwakeSystem : AwakeSystem<HBZQLogicComponent>
         {
-            
+            public override void Awake(HBZQLogicComponent self)
+            {
+                self.skill = self.GetParent<WJSSSkillEntity>();
+                self.skill.ExcuteAction = self.Excute;
+            }
         }
 
         public class DestroySystem : DestroyBeforeSystem<HBZQLogicComponent>

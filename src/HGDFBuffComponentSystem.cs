@@ -23,6 +23,8 @@ namespace ET
 		{
 			public override void Awake(HGDFBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.AttackHandleFunc = self.RequestHandle;
 			}
 		}
 		public class DestroySystem : DestroyBeforeSystem<HGDFBuffComponent>

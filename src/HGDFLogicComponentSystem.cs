@@ -14,6 +14,8 @@ namespace ET
 		{
 			public override void Awake(HGDFLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 

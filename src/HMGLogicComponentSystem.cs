@@ -16,6 +16,8 @@ namespace ET
 		{
 			public override void Awake(HMGLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 

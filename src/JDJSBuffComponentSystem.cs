@@ -29,6 +29,9 @@ namespace ET
 		{
 			public override void Awake(JDJSBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamageAdd = self.AddDamageFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

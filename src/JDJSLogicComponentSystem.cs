@@ -15,6 +15,8 @@ namespace ET
 		{
 			public override void Awake(JDJSLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 

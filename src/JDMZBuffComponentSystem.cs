@@ -18,6 +18,8 @@ namespace ET
 		{
 			public override void Awake(JDMZBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

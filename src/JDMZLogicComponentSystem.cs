@@ -17,6 +17,8 @@ namespace ET
 		{
 			public override void Awake(JDMZLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 

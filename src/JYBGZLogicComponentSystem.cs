@@ -12,6 +12,8 @@ namespace ET
 		{
 			public override void Awake(JYBGZLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 

@@ -40,6 +40,9 @@ namespace ET
 		{
 			public override void Awake(LBWBBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.AttackHandleFunc = self.RequestHandle;
+				self.buff.Refresh = self.Refresh;
 			}
 		}
 

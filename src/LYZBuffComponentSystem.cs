@@ -38,6 +38,9 @@ namespace ET
 		{
 			public override void Awake(LYZBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamageAdd = self.AddDamageFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

@@ -28,6 +28,9 @@ namespace ET
 		{
 			public override void Awake(PXJFBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamageAdd = self.AddDamageFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

@@ -31,6 +31,9 @@ namespace ET
 		{
 			public override void Awake(QSQBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamageAdd = self.AddDamageFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

@@ -27,6 +27,9 @@ namespace ET
 		{
 			public override void Awake(RYCXBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.TurnOverAction = self.TurnOver;
+				self.AddWXGG();
 			}
 		}
 

@@ -15,6 +15,8 @@ namespace ET
 		{
 			public override void Awake(SSFBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.AttackHandleFunc = self.RequestHandle;
 			}
 		}
 

@@ -27,6 +27,9 @@ namespace ET
 		{
 			public override void Awake(TJJBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamageAdd = self.AddDamageFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

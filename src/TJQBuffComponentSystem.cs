@@ -17,6 +17,8 @@ namespace ET
 		{
 			public override void Awake(TJQBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.TurnOverAction = self.TurnOver;
 			}
 		}
 

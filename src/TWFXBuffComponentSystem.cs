@@ -42,6 +42,9 @@ namespace ET
 		{
 			public override void Awake(TWFXBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamagePct = self.AddDamagePctFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

@@ -42,6 +42,8 @@ namespace ET
 		{
 			public override void Awake(TZSTLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 

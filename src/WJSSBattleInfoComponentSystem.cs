@@ -73,9 +73,7 @@ namespace ET
             int num = 0;
             foreach(var entry in self.buffDict)
             {
-                // This checks GetDamageAdd but calls CastGetDamageAdd, so a buff is only counted
-                // when GetDamageAdd is set.
-                if(entry.Value.GetDamageAdd != null)
+                if(entry.Value.CastGetDamageAdd != null)
                 {
                    num +=  entry.Value.CastGetDamageAdd(equip);
                 }
@@ -87,9 +85,7 @@ namespace ET
             int num = 0;
             foreach(var entry in self.buffDict)
             {
-                // This checks GetDamagePct but calls CastGetDamagePct, so a buff only contributes
-                // when GetDamagePct is set.
-                if(entry.Value.GetDamagePct != null)
+                if(entry.Value.CastGetDamagePct != null)
                 {
                    num +=  entry.Value.CastGetDamagePct(equip);
                 }

@@ -32,6 +32,10 @@ namespace ET
 		{
 			public override void Awake(XLSBZBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.GetDamageAdd = self.AddDamageFunc;
+				self.buff.CastGetDamageAdd = self.CastAddDamageFunc;
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

@@ -22,6 +22,8 @@ namespace ET
 		{
 			public override void Awake(YHJMBuffComponent self)
 			{
+				self.buff = self.GetParent<BuffEntity>();
+				self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
 			}
 		}
 

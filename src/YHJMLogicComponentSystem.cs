@@ -11,6 +11,8 @@ namespace ET
 		{
 			public override void Awake(YHJMLogicComponent self)
 			{
+				self.skill = self.GetParent<WJSSSkillEntity>();
+				self.skill.ExcuteAction = self.Excute;
 			}
 		}
 
