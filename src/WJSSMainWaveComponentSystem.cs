@@ -11,7 +11,7 @@ namespace ET
     {
         public class AwakeSystem: AwakeSystem<WJSSMainWaveComponent>
         {
-            protected override void Awake(WJSSMainWaveComponent self)
+            public override void Awake(WJSSMainWaveComponent self)
             {
                 
                 // On degree 0 the banner callback reports the degree count.

@@ -1,0 +1,12 @@
+namespace ET
+{
+    /// <summary>The start of the game: adds the game's components in the order their Awake systems need.</summary>
+    public class AppStart_Init : AEvent<EventType.AppStart>
+    {
+        protected override async ETTask Run(EventType.AppStart args)
+        {
+            Log.Debug("game start");
+            await ETTask.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace ET
+{
+    public class CameraComponent : Entity { public static CameraComponent Instance; }
+}

@@ -1,0 +1,4 @@
+namespace ET
+{
+    public class TestEntity : Entity { }
+}
