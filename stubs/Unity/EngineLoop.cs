@@ -10,6 +10,9 @@ namespace UnityEngine
         /// <summary>One frame of deltaTime seconds: advances Time and the clocks of the stand-ins (DOTween).</summary>
         public static void Tick(float deltaTime)
         {
+            Time.deltaTime = deltaTime;
+            Time.time += deltaTime;
+            DG.Tweening.DOTween.Tick(deltaTime);
         }
     }
 }

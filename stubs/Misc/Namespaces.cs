@@ -1,0 +1,25 @@
+// Stand-ins for plug-in namespaces that the game only imports and uses nothing from (an inspector
+// attributes package, an unknown plug-in "LM", the TapTap SDK's common part): each only has to exist.
+namespace Sirenix.OdinInspector
+{
+    /// <summary>Marks the namespace; nothing of it is used.</summary>
+    public static class OdinInspectorNamespace
+    {
+    }
+}
+
+namespace LM
+{
+    /// <summary>Marks the namespace; nothing of it is used.</summary>
+    public static class LMNamespace
+    {
+    }
+}
+
+namespace TapTap.Common
+{
+    /// <summary>Marks the namespace; nothing of it is used.</summary>
+    public static class TapTapCommonNamespace
+    {
+    }
+}
