@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.GameObject and Transform (no Unity here). Engine scenes are not written, so
 // GameObject.Find stands in for the scene's objects: it returns the object at a path of names, making a
-// blank object tree for the parts that do not exist yet; such scene objects also carry any component
-// asked of them with GetComponent, as the scene would have set it up.
+// blank object tree for the parts that do not exist yet; such scene objects also have any child found
+// by name (Transform.Find) and any component asked of them (GetComponent), as the scene would have.
 using System;
 using System.Collections.Generic;
 
@@ -31,19 +31,14 @@ namespace UnityEngine
         /// <summary>"/A/B" or "A/B": the scene's root object A and its child B, made blank when missing.</summary>
         public static GameObject Find(string path)
         {
-            Transform current = null;
-            foreach (var part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+            var parts = path.TrimStart('/').Split('/', 2);
+            var root = sceneRoots.Find(t => t.gameObject.name == parts[0]);
+            if (root == null)
             {
-                var next = current == null ? sceneRoots.Find(t => t.gameObject.name == part) : current.Find(part);
-                if (next == null)
-                {
-                    next = new GameObject(part) { fromScene = true }.transform;
-                    if (current == null) sceneRoots.Add(next);
-                    else next.SetParent(current, false);
-                }
-                current = next;
+                root = new GameObject(parts[0]) { fromScene = true }.transform;
+                sceneRoots.Add(root);
             }
-            return current?.gameObject;
+            return parts.Length == 1 ? root.gameObject : root.Find(parts[1]).gameObject;
         }
 
         internal static void RemoveRoot(Transform t) => sceneRoots.Remove(t);
@@ -92,13 +87,19 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
 
-        /// <summary>The child at a path of names ("A/B"), or null.</summary>
+        /// <summary>The child at a path of names ("A/B"), or null; a scene object gets the missing ones blank.</summary>
         public Transform Find(string path)
         {
             var current = this;
             foreach (var part in path.Split('/'))
             {
-                current = current.children.Find(c => c.gameObject.name == part);
+                var next = current.children.Find(c => c.gameObject.name == part);
+                if (next == null && current.gameObject.fromScene)
+                {
+                    next = new GameObject(part) { fromScene = true }.transform;
+                    next.SetParent(current, false);
+                }
+                current = next;
                 if (current == null) return null;
             }
             return current;
