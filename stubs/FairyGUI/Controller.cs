@@ -1,0 +1,57 @@
+// Stand-in for FairyGUI's Controller (a component's page switch) and Transition (a timed animation:
+// here it ends at once).
+namespace FairyGUI
+{
+    public class Controller
+    {
+        public string name;
+        public int pageCount;
+        private int _selectedIndex;
+        private EventListener _onChanged;
+
+        public Controller(string name, int pageCount)
+        {
+            this.name = name;
+            this.pageCount = pageCount;
+        }
+
+        public EventListener onChanged => _onChanged ??= new EventListener(this);
+
+        public int selectedIndex
+        {
+            get => _selectedIndex;
+            set
+            {
+                if (_selectedIndex == value)
+                    return;
+                _selectedIndex = value;
+                onChanged.Call();
+            }
+        }
+    }
+
+    public class Transition
+    {
+        public delegate void PlayCompleteCallback();
+
+        public string name;
+
+        public Transition(string name)
+        {
+            this.name = name;
+        }
+
+        public void Play() => Play(null);
+
+        /// <summary>Plays to the end at once: onComplete runs before Play returns.</summary>
+        public void Play(PlayCompleteCallback onComplete)
+        {
+            onComplete?.Invoke();
+        }
+
+        /// <summary>Stops without running the completion callback.</summary>
+        public void Stop()
+        {
+        }
+    }
+}

@@ -1,0 +1,70 @@
+// Stand-in for FairyGUI's event system (listeners, event context, callbacks) and its drag-and-drop manager.
+// No input device here: the host fires the events through EventListener.Call and DragDropManager.Drop.
+using System;
+
+namespace FairyGUI
+{
+    public delegate void EventCallback0();
+    public delegate void EventCallback1(EventContext context);
+
+    public class EventContext
+    {
+        public object sender;
+        public object data;
+        public bool isDefaultPrevented { get; private set; }
+
+        public void PreventDefault() => isDefaultPrevented = true;
+    }
+
+    public class EventListener
+    {
+        public readonly object owner;
+        private Action<EventContext> _handlers;
+
+        public EventListener(object owner)
+        {
+            this.owner = owner;
+        }
+
+        public bool isEmpty => _handlers == null;
+
+        /// <summary>Replaces every handler with this one.</summary>
+        public void Set(EventCallback0 callback) => _handlers = _ => callback();
+        public void Set(EventCallback1 callback) => _handlers = c => callback(c);
+        public void Add(EventCallback0 callback) => _handlers += _ => callback();
+        public void Add(EventCallback1 callback) => _handlers += c => callback(c);
+        public void Clear() => _handlers = null;
+
+        /// <summary>Fires the event with this data; returns the context (e.g. to see PreventDefault).</summary>
+        public EventContext Call(object data = null)
+        {
+            var context = new EventContext { sender = owner, data = data };
+            _handlers?.Invoke(context);
+            return context;
+        }
+    }
+
+    public class DragDropManager
+    {
+        public static readonly DragDropManager inst = new DragDropManager();
+
+        public bool dragging { get; private set; }
+        public object sourceData { get; private set; }
+
+        public void StartDrag(GObject source, string icon, object sourceData, int touchPointID)
+        {
+            dragging = true;
+            this.sourceData = sourceData;
+        }
+
+        /// <summary>Ends the drag over target: its onDrop fires with the drag's source data.</summary>
+        public void Drop(GObject target)
+        {
+            if (!dragging)
+                return;
+            dragging = false;
+            target.onDrop.Call(sourceData);
+            sourceData = null;
+        }
+    }
+}

@@ -1,0 +1,84 @@
+// Stand-in for FairyGUI's GObject and its leaf kinds (text field, text input, image, graph, group, loader):
+// no renderer here, only the UI state the game reads and writes, and events the host can fire.
+using UnityEngine;
+
+namespace FairyGUI
+{
+    public class GObject
+    {
+        public string name = string.Empty;
+        public GComponent parent { get; internal set; }
+        public object data;
+        public bool visible = true;
+        public bool grayed;
+        public bool touchable = true;
+        public bool draggable;
+        public int sortingOrder;
+        public float x, y, z, width, height;
+        public bool isDisposed { get; private set; }
+
+        private string _text = string.Empty;
+        private EventListener _onClick, _onDragStart, _onDrop;
+
+        public virtual string text { get => _text; set => _text = value ?? string.Empty; }
+
+        public Vector3 position
+        {
+            get => new Vector3(x, y, z);
+            set { x = value.x; y = value.y; z = value.z; }
+        }
+
+        public EventListener onClick => _onClick ??= new EventListener(this);
+        public EventListener onDragStart => _onDragStart ??= new EventListener(this);
+        public EventListener onDrop => _onDrop ??= new EventListener(this);
+
+        public GComponent asCom => this as GComponent;
+        public GButton asButton => this as GButton;
+        public GTextField asTextField => this as GTextField;
+
+        public void MakeFullScreen()
+        {
+            width = GRoot.inst.width;
+            height = GRoot.inst.height;
+        }
+
+        /// <summary>A user's click: onClick, then the list's onClickItem when the object is a list item.</summary>
+        public virtual void Click()
+        {
+            onClick.Call();
+            if (parent is GList list)
+                list.onClickItem.Call(this);
+        }
+
+        public virtual void Dispose()
+        {
+            if (isDisposed)
+                return;
+            isDisposed = true;
+            parent?.RemoveChild(this);
+        }
+    }
+
+    public class GTextField : GObject
+    {
+    }
+
+    public class GTextInput : GTextField
+    {
+    }
+
+    public class GImage : GObject
+    {
+    }
+
+    public class GGraph : GObject
+    {
+    }
+
+    public class GGroup : GObject
+    {
+    }
+
+    public class GLoader : GObject
+    {    }
+}

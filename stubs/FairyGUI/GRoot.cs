@@ -1,0 +1,69 @@
+// Stand-in for FairyGUI's GRoot (the root of the screen's tree), with two plain helpers for the host in
+// place of the screen and the pointer: Find (an object by its path of child names) and Print (the visible
+// tree as text).
+using System.Text;
+
+namespace FairyGUI
+{
+    public class GRoot : GComponent
+    {
+        public static GRoot inst { get; } = new GRoot();
+
+        private GRoot()
+        {
+            name = "GRoot";
+            width = 1080;
+            height = 1920;
+        }
+
+        /// <summary>The object at path: child names joined by '/', from the root; a number stands for the
+        /// child at that index when no child has that name (list items). Null when absent.</summary>
+        public GObject Find(string path)
+        {
+            GObject obj = this;
+            foreach (string part in path.Split('/', System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                var com = obj as GComponent;
+                obj = com?.GetChild(part);
+                if (obj == null && com != null && int.TryParse(part, out int i) && i >= 0 && i < com.numChildren)
+                    obj = com.GetChildAt(i);
+                if (obj == null)
+                    return null;
+            }
+            return obj;
+        }
+
+        /// <summary>The visible tree, one object a line: name, kind, text, controller pages. Plain pictures
+        /// (images, loaders, groups) and the insides of buttons are left out.</summary>
+        public string Print()
+        {
+            var sb = new StringBuilder();
+            for (int i = 0; i < numChildren; i++)
+                Print(sb, GetChildAt(i), i, 0);
+            return sb.ToString();
+        }
+
+        private static void Print(StringBuilder sb, GObject obj, int index, int depth)
+        {
+            if (!obj.visible || obj is GImage || obj is GLoader || obj is GGroup)
+                return;
+            var com = obj as GComponent;
+            sb.Append(' ', depth * 2).Append(obj.name.Length > 0 ? obj.name : index.ToString())
+                .Append(" (").Append(com != null && com.resourceName.Length > 0 ? com.resourceName : obj.GetType().Name).Append(')');
+            if (obj is GTextField || obj is GButton || obj is GComboBox || obj is GProgressBar)
+                sb.Append(" \"").Append(obj.text).Append('"');
+            if (obj.grayed)
+                sb.Append(" grayed");
+            if (!obj.touchable)
+                sb.Append(" untouchable");
+            if (com != null)
+                foreach (Controller c in com.Controllers)
+                    if (c.name != "button")
+                        sb.Append(' ').Append(c.name).Append('=').Append(c.selectedIndex);
+            sb.AppendLine();
+            if (com != null && !(obj is GButton))
+                for (int i = 0; i < com.numChildren; i++)
+                    Print(sb, com.GetChildAt(i), i, depth + 1);
+        }
+    }
+}
