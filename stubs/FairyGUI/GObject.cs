@@ -80,5 +80,6 @@ namespace FairyGUI
     }
 
     public class GLoader : GObject
-    {    }
+    {
+    }
 }
