@@ -1,4 +1,4 @@
-using FUI;
+using ET;
 using FairyGUI;
 using LeanCloud.Storage;
 

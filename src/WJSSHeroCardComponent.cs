@@ -13,8 +13,8 @@ namespace ET
         /// </summary>
         public static WJSSHeroCardComponent Instance;
         public WJSSBlockCardEntity CardEntity;
-        public FUI.FUI_HeroCard HeroCard;
-        public FUI.FUI_SkillConfigCom EquipSkillCom;
+        public FUI_HeroCard HeroCard;
+        public FUI_SkillConfigCom EquipSkillCom;
         public HeroData data;
         public WJSSBlockCardEntity faceCard;
         public Tweener MoveTween;
