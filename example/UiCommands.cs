@@ -1,12 +1,58 @@
+using System;
+using System.Linq;
+using FairyGUI;
+
 namespace Example
 {
-    /// <summary>The player's input on the UI (click, swipe, drag, type, show), typed one command a line.</summary>
+    /// <summary>The player's input on the UI, typed one command a line. A path is child names joined by '/'
+    /// from the root (a number for a list item), e.g. MainPanel/BagBtn or MainPanel/BagCom/BagList/0/UseBtn.
+    ///   click path | swipe path left|right|up|down | drag from-path to-path | type path text...
+    ///   select path index (path ends in a controller name: that page; a list: click that item) | show</summary>
     public static class UiCommands
     {
         /// <summary>Runs one typed command; false when it is not a UI command.</summary>
         public static bool Handle(string[] words)
         {
-            return false;
+            if (words[0] == "show")
+            {
+                Console.Write(GRoot.inst.Print());
+                return true;
+            }
+            if (words.Length < 2 || !new[] { "click", "swipe", "drag", "type", "select" }.Contains(words[0]))
+                return false;
+            GObject obj = GRoot.inst.Find(words[1]);
+            int cut = words[1].LastIndexOf('/');
+            Controller controller = (GRoot.inst.Find(cut < 0 ? "" : words[1].Substring(0, cut)) as GComponent)?.GetController(words[1].Substring(cut + 1));
+            if (obj == null && !(words[0] == "select" && controller != null))
+                Console.WriteLine("no object at " + words[1]);
+            else if (words[0] == "click")
+            {
+                if (obj.touchable)
+                    obj.Click();
+                else
+                    Console.WriteLine(words[1] + " is not touchable");
+            }
+            else if (words[0] == "swipe" && words.Length == 3 && SwipeGesture.Of(obj) is SwipeGesture gesture)
+                gesture.Swipe(words[2] == "left" ? -100 : words[2] == "right" ? 100 : 0, words[2] == "up" ? -100 : words[2] == "down" ? 100 : 0);
+            else if (words[0] == "drag" && words.Length == 3 && GRoot.inst.Find(words[2]) is GObject target)
+            {
+                obj.onDragStart.Call(0);
+                DragDropManager.inst.Drop(target);
+            }
+            else if (words[0] == "type" && words.Length >= 3)
+                obj.text = string.Join(' ', words.Skip(2));
+            else if (words[0] == "select" && words.Length == 3 && int.TryParse(words[2], out int index))
+            {
+                if (controller != null)
+                    controller.selectedIndex = index;
+                else if (obj is GList list && index >= 0 && index < list.numChildren)
+                    list.GetChildAt(index).Click();
+                else
+                    Console.WriteLine("nothing to select at " + words[1] + " " + words[2]);
+            }
+            else
+                Console.WriteLine("cannot " + string.Join(' ', words));
+            return true;
         }
     }
 }
