@@ -331,6 +331,8 @@ namespace ET
 		MonsterBuilding = 10,
 		FriendUnit = 11,
 		NPC = 12,
+		// card kind of an equipment card (CardData.CardType 1), so it shares Hero's number
+		Equipment = 1,
 	}
 
 	namespace EventType
