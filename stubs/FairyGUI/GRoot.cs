@@ -50,7 +50,7 @@ namespace FairyGUI
             var com = obj as GComponent;
             sb.Append(' ', depth * 2).Append(obj.name.Length > 0 ? obj.name : index.ToString())
                 .Append(" (").Append(com != null && com.resourceName.Length > 0 ? com.resourceName : obj.GetType().Name).Append(')');
-            if (obj is GTextField || obj is GButton || obj is GComboBox || obj is GProgressBar)
+            if ((obj is GTextField || obj is GButton || obj is GComboBox || obj is GProgressBar) && obj.text.Length > 0)
                 sb.Append(" \"").Append(obj.text).Append('"');
             if (obj.grayed)
                 sb.Append(" grayed");
