@@ -6,6 +6,8 @@ namespace ET
         protected override async ETTask Run(EventType.AppStart args)
         {
             Log.Debug("game start");
+            FairyGUI.UIPackage.AddPackage("Data/" + FUIPackage.MainPanelPack);
+            FairyGUI.GRoot.inst.AddChild(FUI_MainPanel.CreateInstance(Game.Scene).self);
             await ETTask.CompletedTask;
         }
     }

@@ -1,0 +1,41 @@
+using FairyGUI;
+
+namespace ET
+{
+	public sealed class FUI_RankSelectBtn : FUI
+	{
+		public const string UIPackageName = "MainPanelPack";
+		public const string UIResName = "RankSelectBtn";
+
+		public GButton self;
+
+		public void Awake(GObject go)
+		{
+			if (go == null)
+				return;
+
+			GObject = go;
+
+			if (string.IsNullOrWhiteSpace(this.Name))
+			{
+				this.Name = this.Id.ToString();
+			}
+
+			self = (GButton)go;
+			GObjectHelper.Add(self, this);
+		}
+
+		public override void Dispose()
+		{
+			if (IsDisposed)
+			{
+				return;
+			}
+
+			base.Dispose();
+
+			GObjectHelper.Remove(self);
+			self = null;
+		}
+	}
+}
