@@ -43,7 +43,7 @@ namespace Example
                 obj.text = string.Join(' ', words.Skip(2));
             else if (words[0] == "select" && words.Length == 3 && int.TryParse(words[2], out int index))
             {
-                if (controller != null)
+                if (controller != null && index >= 0 && index < controller.pageCount)
                     controller.selectedIndex = index;
                 else if (obj is GList list && index >= 0 && index < list.numChildren)
                     list.GetChildAt(index).Click();

@@ -6,27 +6,12 @@ namespace FairyGUI
     {
         public string name;
         public int pageCount;
-        private int _selectedIndex;
-        private EventListener _onChanged;
+        public int selectedIndex;
 
         public Controller(string name, int pageCount)
         {
             this.name = name;
             this.pageCount = pageCount;
-        }
-
-        public EventListener onChanged => _onChanged ??= new EventListener(this);
-
-        public int selectedIndex
-        {
-            get => _selectedIndex;
-            set
-            {
-                if (_selectedIndex == value)
-                    return;
-                _selectedIndex = value;
-                onChanged.Call();
-            }
         }
     }
 

@@ -26,8 +26,6 @@ namespace FairyGUI
             this.owner = owner;
         }
 
-        public bool isEmpty => _handlers == null;
-
         /// <summary>Replaces every handler with this one.</summary>
         public void Set(EventCallback0 callback) => _handlers = _ => callback();
         public void Set(EventCallback1 callback) => _handlers = c => callback(c);

@@ -100,7 +100,6 @@ namespace FairyGUI
         public string defaultItemPackage, defaultItem;
 
         public EventListener onClickItem => _onClickItem ??= new EventListener(this);
-        public int numItems => numChildren;
 
         /// <summary>A pooled or new instance of the default item, appended as the last item.</summary>
         public GObject AddItemFromPool()

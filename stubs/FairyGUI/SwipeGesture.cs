@@ -8,14 +8,12 @@ namespace FairyGUI
     {
         private static readonly ConditionalWeakTable<GObject, SwipeGesture> gestures = new ConditionalWeakTable<GObject, SwipeGesture>();
 
-        public readonly GObject host;
         /// <summary>The movement of the swipe (x to the right, y downward).</summary>
         public Vector2 position;
         public readonly EventListener onEnd;
 
         public SwipeGesture(GObject host)
         {
-            this.host = host;
             onEnd = new EventListener(this);
             gestures.AddOrUpdate(host, this);
         }

@@ -52,14 +52,10 @@ namespace FairyGUI
             return package;
         }
 
-        public static void RemovePackage(string packageName) => packages.Remove(packageName);
-
-        public static UIPackage GetByName(string packageName) => packages.GetValueOrDefault(packageName);
-
         /// <summary>A new object of the package's resource, or null when there is no such package or resource.</summary>
         public static GObject CreateObject(string pkgName, string resName)
         {
-            GObject obj = GetByName(pkgName)?.Build(resName);
+            GObject obj = packages.GetValueOrDefault(pkgName)?.Build(resName);
             if (obj != null)
                 obj.name = resName;
             return obj;
