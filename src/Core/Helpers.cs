@@ -52,10 +52,13 @@ namespace ET
         public long GenerateTempId() => Interlocked.Increment(ref this.last);
     }
 
+    /// <summary>Writes public fields and properties as LitJson does; reads with System.Text.Json, which, unlike LitJson, also reads int-keyed dictionaries.</summary>
     public static class JsonHelper
     {
+        private static readonly System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+
         public static string ToJson(object obj) => LitJson.JsonMapper.ToJson(obj);
-        public static T FromJson<T>(string json) => LitJson.JsonMapper.ToObject<T>(json);
+        public static T FromJson<T>(string json) => System.Text.Json.JsonSerializer.Deserialize<T>(json, options);
     }
 
     public static class FileHelper
