@@ -5,6 +5,8 @@ using Xunit;
 
 namespace Tests
 {
+    using Game = ET.Game;
+
     public class Probe : Entity
     {
         public static List<string> Calls = new List<string>();
