@@ -6,6 +6,7 @@ namespace ET
         protected override async ETTask Run(EventType.AppStart args)
         {
             Log.Debug("game start");
+            Game.Scene.AddComponent<ConfigComponent>();
             await ETTask.CompletedTask;
         }
     }

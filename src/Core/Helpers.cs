@@ -54,7 +54,47 @@ namespace ET
 
     public static class JsonHelper
     {
-        public static string ToJson(object obj) => LitJson.JsonMapper.ToJson(obj);
+        // LitJson reads a JSON object only into a string-keyed dictionary, so an object whose keys
+        // are all numbers (an int-keyed dictionary) is written as a string holding that object, and
+        // an importer reads such a string back into the dictionary.
+        static JsonHelper()
+        {
+            LitJson.JsonMapper.RegisterImporter<string, Dictionary<int, int>>(IntKeyed<int>);
+            LitJson.JsonMapper.RegisterImporter<string, Dictionary<int, long>>(IntKeyed<long>);
+        }
+
+        private static Dictionary<int, T> IntKeyed<T>(string json)
+        {
+            var dict = new Dictionary<int, T>();
+            foreach (var kv in LitJson.JsonMapper.ToObject<Dictionary<string, T>>(json))
+            {
+                dict.Add(int.Parse(kv.Key), kv.Value);
+            }
+            return dict;
+        }
+
+        public static string ToJson(object obj) => IntKeysAsText(LitJson.JsonMapper.ToObject(LitJson.JsonMapper.ToJson(obj)))?.ToJson() ?? "null";
+
+        private static LitJson.JsonData IntKeysAsText(LitJson.JsonData data)
+        {
+            if (data == null || (!data.IsArray && !data.IsObject))
+            {
+                return data;
+            }
+            bool intKeys = data.IsObject && data.Count > 0;
+            var keys = data.IsObject ? new List<string>(data.Keys) : null;
+            for (int i = 0; i < data.Count; i++)
+            {
+                if (keys == null)
+                {
+                    data[i] = IntKeysAsText(data[i]);
+                    continue;
+                }
+                intKeys &= int.TryParse(keys[i], out _);
+                data[keys[i]] = IntKeysAsText(data[keys[i]]);
+            }
+            return intKeys ? new LitJson.JsonData(data.ToJson()) : data;
+        }
         public static T FromJson<T>(string json) => LitJson.JsonMapper.ToObject<T>(json);
     }
 
