@@ -52,6 +52,8 @@ namespace FairyGUI
             return package;
         }
 
+        public static void RemovePackage(string packageName) => packages.Remove(packageName);
+
         /// <summary>A new object of the package's resource, or null when there is no such package or resource.</summary>
         public static GObject CreateObject(string pkgName, string resName)
         {
