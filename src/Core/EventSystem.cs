@@ -179,6 +179,8 @@ namespace ET
         {
             scene?.Dispose();
             scene = null;
+            // the engine's tweens end with the application
+            DG.Tweening.DOTween.KillAll();
             eventSystem = null;
         }
     }
