@@ -95,13 +95,22 @@ namespace ET
         {
             if (!TestComponent.Instance.IsPCEditorMode && !GlobalGMComponent.isGMState)
             {
+                CSJADManager.Instance.ShowBannerAd();
             }
+        }
+
+        /// <summary>Shows the banner ad, then runs the callback.</summary>
+        public static void ShowBanner(this CSJADComponent self, Action callback)
+        {
+            self.ShowBannerAd();
+            callback?.Invoke();
         }
 
         public static void CloseBannerAd(this CSJADComponent self)
         {
             if (!TestComponent.Instance.IsPCEditorMode && !GlobalGMComponent.isGMState)
             {
+                CSJADManager.Instance.CloseBannerAd();
             }
         }
 

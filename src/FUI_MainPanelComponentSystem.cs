@@ -256,6 +256,14 @@ namespace ET
 
                 self.mainPanel.m_ConfigCom.m_Mask.onClick.Set(() => self.mainPanel.m_ConfigCtrl.selectedIndex = 0);
                 self.mainPanel.m_ConfigCom.m_QuitBtn.self.onClick.Set(() => Application.Quit());
+                self.mainPanel.m_ConfigBtn.self.onClick.Set(() => self.mainPanel.m_ConfigCtrl.selectedIndex = 1);
+                self.mainPanel.m_CDKeyBtn.self.onClick.Set(() => self.mainPanel.m_CDKeyComCtrl.selectedIndex = 1);
+                self.mainPanel.m_FCMBtn.self.onClick.Set(() => self.mainPanel.m_FCMCom.Visible = true);
+                self.mainPanel.m_FCMCom.m_YesBtn.self.onClick.Set(() => self.mainPanel.m_FCMCom.Visible = false);
+                self.mainPanel.m_LogBtn.self.onClick.Set(() => GlobalComponent.Instance.ShowLog());
+                self.mainPanel.m_GMBtn.self.onClick.Set(() => self.mainPanel.m_GMBtnCtrl.selectedIndex = 1 - self.mainPanel.m_GMBtnCtrl.selectedIndex);
+                self.mainPanel.m_ShowExpressADBtn.self.onClick.Set(() => CSJADComponent.Instance.ShowBannerAd());
+                self.mainPanel.m_CloseExpressADBtn.self.onClick.Set(() => CSJADComponent.Instance.CloseBannerAd());
                 self.ForceCheckVersion();
 
                 Log.Debug("进入dev状态:" + TestComponent.Instance.IsPCEditorMode);

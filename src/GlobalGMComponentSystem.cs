@@ -101,47 +101,47 @@ namespace ET
                     return;
                 }
 
-                self.GMCom.m_SelectMat.list.onClickItem.Add(self.SelectMat);
-                self.GMCom.m_SelectEquip.list.onClickItem.Add(self.SelectEquip);
-                self.GMCom.m_SelectSkill.list.onClickItem.Add(self.SelectSkill);
-                self.GMCom.m_AttackBtn.self.onClick.Set(
+                self.GMCom.m_MatList.onClickItem.Add(self.SelectMat);
+                self.GMCom.m_EquipList.onClickItem.Add(self.SelectEquip);
+                self.GMCom.m_SkillList.onClickItem.Add(self.SelectSkill);
+                self.GMCom.m_AddEquipCombo.self.onClick.Set(
                     () =>
                     {
                         WJSSHeroCardComponentSystem.AdvanceWeaponCombo(WJSSHeroCardComponent.Instance);
                     });
-                self.GMCom.m_FullStateComBtn.self.onClick.Set(() =>
+                self.GMCom.m_FullHP.self.onClick.Set(() =>
                 {
                     var nc = WJSSHeroCardComponent.Instance.CardEntity.numCom;
                     // Restores health by copying MaxHP into HPBase.
                     nc[NumericType.HPBase] = nc[NumericType.MaxHP];
                 });
-                self.GMCom.m_GenGuBtn.self.onClick.Set(() =>
+                self.GMCom.m_AddGG.self.onClick.Set(() =>
                 {
                     WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase] += 100;
                 });
-                self.GMCom.m_WuXingBtn.self.onClick.Set(() =>
+                self.GMCom.m_AddWX.self.onClick.Set(() =>
                 {
                     WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXingBase] += 100;
                 });
-                self.GMCom.m_kickBtn.self.onClick.Set(() =>
+                self.GMCom.m_Dead.self.onClick.Set(() =>
                 {
                     WJSSBattleDamageCalComponentSystem.Dead(WJSSHeroCardComponent.Instance.DamageCom);
                 });
-                self.GMCom.m_ScoreRowardBtn.self.onClick.Set(() =>
+                self.GMCom.m_NextLevelBtn.self.onClick.Set(() =>
                 {
                     WJSSMainWaveComponentSystem.GetInNextDoor(WJSSMainWaveComponent.Instance);
                 });
-                self.GMCom.m_AddLevelBtn.self.onClick.Set(() =>
+                self.GMCom.m_LevelUp.self.onClick.Set(() =>
                 {
                     WJSSHeroCardComponentSystem.AddLevel(WJSSHeroCardComponent.Instance);
                 });
-                self.GMCom.m_LogBtn.self.onClick.Set(
+                FUI_MainPanelComponent.Instance.mainPanel.m_LogBtn.self.onClick.Set(
                     () =>
                     {
                         Log.Debug("log click");
                         self.ShowLog();
                     });
-                self.GMCom.m_ADBtn.self.onClick.Set(() =>
+                self.GMCom.m_ADTestBtn.self.onClick.Set(() =>
                 {
                     CSJADComponent.Instance.ForceShowRewardAd(
                         () =>

@@ -134,6 +134,7 @@ namespace ET
             {
                 GlobalRankComponent.Instance = self;
                 self.rankCom = FUI_MainPanelComponent.Instance.mainPanel.m_RankCom;
+                FUI_MainPanelComponent.Instance.mainPanel.m_RankBtn.self.onClick.Set(() => FUI_MainPanelComponent.Instance.mainPanel.m_RankCtrl.selectedIndex = 1);
                 // Tapping the mask closes the rank panel by returning its controller to index 0.
                 FUI_MainPanelComponent.Instance.mainPanel.m_RankMask.onClick.Set(() =>
                 {

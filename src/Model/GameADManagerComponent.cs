@@ -1,0 +1,7 @@
+namespace ET
+{
+    public class GameADManagerComponent : Entity
+    {
+        public static GameADManagerComponent Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ET
+{
+    public class GlobalCameraComponent : Entity
+    {
+        public static GlobalCameraComponent Instance;
+    }
+}
