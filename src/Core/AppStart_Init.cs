@@ -6,6 +6,9 @@ namespace ET
         protected override async ETTask Run(EventType.AppStart args)
         {
             Log.Debug("game start");
+            Game.Scene.AddComponent<ConfigComponent>();
+            FairyGUI.UIPackage.AddPackage("Data/" + FUIPackage.MainPanelPack);
+            FairyGUI.GRoot.inst.AddChild(FUI_MainPanel.CreateInstance(Game.Scene).self);
             await ETTask.CompletedTask;
         }
     }
