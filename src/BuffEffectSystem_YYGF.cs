@@ -56,6 +56,7 @@ namespace ET
             {
                 self.buff = self.GetParent<BuffEntity>();
                 self.buff.GetDamageAdd = self.AddDamageFunc;
+                self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
             }
         }
         public class DestroySystem : DestroyBeforeSystem<YYGFBuffComponent>

@@ -34,6 +34,7 @@ namespace ET
             {
                 self.buff = self.GetParent<BuffEntity>();
                 self.buff.GetDamageAdd = self.AddDamageFunc;
+                self.buff.ChuZhaoEnd = self.ChuZhaoEnd;
             }
         }
         public class DestroySystem : DestroyBeforeSystem<YYZBuffComponent>
