@@ -7,6 +7,8 @@ namespace ET
         {
             Log.Debug("game start");
             Game.Scene.AddComponent<ConfigComponent>();
+            FairyGUI.UIPackage.AddPackage("Data/" + FUIPackage.MainPanelPack);
+            FairyGUI.GRoot.inst.AddChild(FUI_MainPanel.CreateInstance(Game.Scene).self);
             await ETTask.CompletedTask;
         }
     }
