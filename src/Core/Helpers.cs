@@ -52,7 +52,6 @@ namespace ET
         public long GenerateTempId() => Interlocked.Increment(ref this.last);
     }
 
-    /// <summary>Writes and reads public fields and properties with LitJson, as the game's own reads do.</summary>
     public static class JsonHelper
     {
         // LitJson reads a JSON object only into a string-keyed dictionary, so an object whose keys
@@ -96,7 +95,6 @@ namespace ET
             }
             return intKeys ? new LitJson.JsonData(data.ToJson()) : data;
         }
-
         public static T FromJson<T>(string json) => LitJson.JsonMapper.ToObject<T>(json);
     }
 
