@@ -9,6 +9,6 @@ namespace ET
 
         public Transform Global;
         public GameObject Reporter;
-        public string[] Permissions;
+        public string[] Permissions = { "android.permission.READ_PHONE_STATE", "android.permission.WRITE_EXTERNAL_STORAGE" };
     }
 }
