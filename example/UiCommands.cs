@@ -27,7 +27,9 @@ namespace Example
                 Console.WriteLine("no object at " + words[1]);
             else if (words[0] == "click")
             {
-                if (obj.touchable)
+                if (!OnScreen(obj))
+                    Console.WriteLine(words[1] + " is not visible");
+                else if (obj.touchable)
                     obj.Click();
                 else
                     Console.WriteLine(words[1] + " is not touchable");
@@ -52,6 +54,15 @@ namespace Example
             }
             else
                 Console.WriteLine("cannot " + string.Join(' ', words));
+            return true;
+        }
+
+        /// <summary>True when the object and all its ancestors are visible.</summary>
+        private static bool OnScreen(GObject obj)
+        {
+            for (; obj != null; obj = obj.parent)
+                if (!obj.visible)
+                    return false;
             return true;
         }
     }

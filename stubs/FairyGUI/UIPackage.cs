@@ -1,10 +1,12 @@
 // Stand-in for FairyGUI's UIPackage: instead of the editor's binary package it reads a plain layout
 // description (one text file a package) and builds each component from it. Layout lines:
 //   component <res> <root kind>          starts a component (GComponent, GButton, GComboBox, GProgressBar)
-//   ctrl <name> <page count>             a controller
+//   ctrl <name> <page count> [page]      a controller (page: the one selected at first, default 0)
 //   child <name> <kind> [args]           a child, in order; kind is a leaf class (GTextField, GImage, ...)
 //                                        or a component of the package; GList args: <default item> [items
 //                                        made at once]; button args: <controller> <page> (radio button)
+//   gear <child> <controller> <pages>    the child (named above) is visible only while the controller
+//                                        is on one of the pages (comma-separated, e.g. 0,3)
 //   trans <name>                         a transition
 // Blank lines and lines starting with '#' are skipped.
 using System;
@@ -83,7 +85,10 @@ namespace FairyGUI
                 switch (w[0])
                 {
                     case "ctrl":
-                        com.controllers.Add(new Controller(w[1], int.Parse(w[2])));
+                        com.controllers.Add(new Controller(w[1], int.Parse(w[2])) { selectedIndex = w.Length > 3 ? int.Parse(w[3]) : 0 });
+                        break;
+                    case "gear":
+                        com.GetController(w[2]).AddGear(com.GetChild(w[1]), Array.ConvertAll(w[3].Split(','), int.Parse));
                         break;
                     case "trans":
                         com.transitions.Add(new Transition(w[1]));
