@@ -57,6 +57,9 @@ namespace ET
             }
 
             self.card.m_CardTypeCtrl.selectedIndex = self.cardData.CardType;
+            // The view is named by its board slot (0-2 the front row) and shown while on the board.
+            self.card.self.name = "Card" + (self.RowIndex * 3 + self.ColumeIndex);
+            self.card.self.visible = true;
             // Left columns draw above right ones: column 0 gets order 2 and column 2 gets order 0.
             self.card.self.sortingOrder = 2 - self.cardData.ColumeIndex;
         }
@@ -82,6 +85,7 @@ namespace ET
             
             // 行数减一
             self.cardData.RowIndex -= 1;
+            self.card.self.name = "Card" + (self.RowIndex * 3 + self.ColumeIndex);
             WJSSMainWaveComponent.Instance.CurrentCardArr[self.RowIndex * 3 + self.ColumeIndex] = self.CardEntity;
             return;
         }
@@ -89,6 +93,7 @@ namespace ET
         public static void RecycleCard(this WJSSMainWaveCardLogicComponent self)
         {
             self.card.self.position = CommonValue.CardDefaultPos;
+            self.card.self.visible = false;
             self.card.m_title.text = string.Empty;
             self.Reset?.Invoke();
             self.card.m_BXSCtrl.selectedIndex = 0;
@@ -184,6 +189,7 @@ namespace ET
             self.card.m_KBPrizeCtrl.selectedIndex = 0;
             self.card.m_MiShiCtrl.selectedIndex = 0;
             self.card.self.position = CommonValue.CardDefaultPos;
+            self.card.self.visible = false;
             self.card.m_title.text = string.Empty;
             self.Reset?.Invoke();
             WJSSCardPoolComponentSystem.RecycleCard(WJSSCardPoolComponent.Instance, self.CardEntity);

@@ -13,7 +13,8 @@ namespace ET
         {
             public override void Awake(WJSSMainWaveComponent self)
             {
-                
+                WJSSMainWaveComponent.Instance = self;
+                self.CurrentCardArr = new WJSSBlockCardEntity[9];
                 // On degree 0 the banner callback reports the degree count.
                 FUI_MainPanelComponent.Instance.mainPanel.m_EntranceDoorCom.m_SelectDegreeCtrl.selectedIndex = GameRecordComponent.Instance.GameRecord.GameDegree;
                 if (FUI_MainPanelComponent.Instance.mainPanel.m_EntranceDoorCom.m_SelectDegreeCtrl.selectedIndex == 0)

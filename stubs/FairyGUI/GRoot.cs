@@ -34,7 +34,7 @@ namespace FairyGUI
         }
 
         /// <summary>The visible tree, one object a line: name, kind, text, controller pages. Plain pictures
-        /// (images, loaders, groups) and the insides of buttons are left out.</summary>
+        /// (images, loaders, groups) and a button's title child (its text is on the button's line) are left out.</summary>
         public string Print()
         {
             var sb = new StringBuilder();
@@ -61,9 +61,10 @@ namespace FairyGUI
                     if (c.name != "button")
                         sb.Append(' ').Append(c.name).Append('=').Append(c.selectedIndex);
             sb.AppendLine();
-            if (com != null && !(obj is GButton))
+            if (com != null)
                 for (int i = 0; i < com.numChildren; i++)
-                    Print(sb, com.GetChildAt(i), i, depth + 1);
+                    if (!(obj is GButton) || com.GetChildAt(i).name != "title")
+                        Print(sb, com.GetChildAt(i), i, depth + 1);
         }
     }
 }

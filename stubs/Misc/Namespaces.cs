@@ -23,3 +23,19 @@ namespace TapTap.Common
     {
     }
 }
+
+namespace fui_common
+{
+    /// <summary>Marks the namespace of another UI package's generated code; nothing of it is used.</summary>
+    public static class FuiCommonNamespace
+    {
+    }
+}
+
+namespace fui_maincity
+{
+    /// <summary>Marks the namespace of another UI package's generated code; nothing of it is used.</summary>
+    public static class FuiMaincityNamespace
+    {
+    }
+}
