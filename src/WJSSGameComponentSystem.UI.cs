@@ -110,6 +110,13 @@ namespace ET
             FUI_SkillConfigCom skillCom = mainPanel.m_SkillConfigCom;
             skillCom.m_WeaponComboList.onClickItem.Set(hero.OnClickCombo);
             skillCom.m_SkillList.onClickItem.Set(hero.OnClickZhaoShi);
+            skillCom.m_DragCom.m_LeftPad.self.onDrop.Set(hero.OnLeftDrop);
+            skillCom.m_DragCom.m_RightPad.self.onDrop.Set(hero.OnRightDrop);
+            skillCom.m_DragCom.m_ThrowPad.self.onDrop.Set(hero.OnThrowDrop);
+            skillCom.m_DragCom.m_CancelPad.self.onDrop.Set(() => skillCom.m_DragCtrl.selectedIndex = 0);
+            skillCom.m_CastDragCom.m_ThrowPad.self.onDrop.Set(hero.OnCastWeaponDrop);
+            skillCom.m_CastDragCom.m_CancelPad.self.onDrop.Set(() => skillCom.m_CastDragCtrl.selectedIndex = 0);
+            skillCom.m_CancelBtn.self.onClick.Set(() => mainPanel.m_EquipComboCtrl.selectedIndex = 0);
 
             FUI_GameOverCom gameOverCom = mainPanel.m_GameOverCom;
             gameOverCom.m_QuitBtn.self.onClick.Set(() =>

@@ -1068,7 +1068,7 @@ namespace ET
                     }
                 }
             }
-            self.RefreshExpProgress(currLevelConfig.LevelMaxExp);
+            self.RefreshExpProgress(WJSSLevelExpConfigCategory.Instance.Get(self.data.Level + 1000).LevelMaxExp);
         }
 
         public static void AddLevel(this WJSSHeroCardComponent self)
@@ -1095,7 +1095,7 @@ namespace ET
                     self.AdvanceWeaponCombo();
                 }
             }
-            self.RefreshExpProgress(currLevelConfig.LevelMaxExp);
+            self.RefreshExpProgress(WJSSLevelExpConfigCategory.Instance.Get(self.data.Level + 1000).LevelMaxExp);
         }
 
         public static void RefreshExpProgress(this WJSSHeroCardComponent self, int max)

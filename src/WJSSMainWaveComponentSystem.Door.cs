@@ -39,6 +39,7 @@ namespace ET
             FUI_MainPanelComponent.Instance.mainPanel.m_EntranceDoorCtrl.selectedIndex = 0;
             FUI_MainPanelComponent.Instance.mainPanel.m_EntranceDoorCom.m_SelectDegreeCtrl.selectedIndex = 0;
             self.GetInNewMap();
+            FUI_MainPanelComponent.Instance.mainPanel.m_MapName.text = self.currentMap.MapName;
             self.MoveState = false;
         }
     }

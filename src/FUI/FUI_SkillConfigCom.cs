@@ -25,6 +25,9 @@ namespace ET
 		public GList m_WeaponComboList;
 		public GList m_CastList;
 		public GTextField m_SkillDesc;
+		public FUI_DragCom m_DragCom;
+		public FUI_CastDragCom m_CastDragCom;
+		public FUI_SingleBtn m_CancelBtn;
 
 		public static FUI_SkillConfigCom Create(Entity domain, GObject go)
 		{
@@ -58,6 +61,9 @@ namespace ET
 				m_WeaponComboList = (GList)com.GetChildAt(2);
 				m_CastList = (GList)com.GetChildAt(3);
 				m_SkillDesc = (GTextField)com.GetChildAt(4);
+				m_DragCom = FUI_DragCom.Create(domain, com.GetChildAt(5));
+				m_CastDragCom = FUI_CastDragCom.Create(domain, com.GetChildAt(6));
+				m_CancelBtn = FUI_SingleBtn.Create(domain, com.GetChildAt(7));
 			}
 		}
 
@@ -81,6 +87,12 @@ namespace ET
 			m_WeaponComboList = null;
 			m_CastList = null;
 			m_SkillDesc = null;
+			m_DragCom.Dispose();
+			m_DragCom = null;
+			m_CastDragCom.Dispose();
+			m_CastDragCom = null;
+			m_CancelBtn.Dispose();
+			m_CancelBtn = null;
 		}
 	}
 }
