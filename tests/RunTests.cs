@@ -291,6 +291,7 @@ namespace Tests
         public void ARevivalAdGivesFullHPAndTheBattleGoesOn()
         {
             EnterRun();
+            UnitConfigCategory.Instance.Get(2011).SkillBookRate = 0;
             Board((0, 2011), (0, 2011), (0, 2011), (2, 2001), (2, 2001), (2, 2001), (2, 2001), (2, 2001), (2, 2001));
             Hero.CardEntity.numCom[NumericType.HPBase] = 1;
             Swipe(0, -100, 2);
