@@ -13,16 +13,12 @@ namespace ET
         }
 
         /// <summary>
-        /// A hit on the hero first passes the battle's buffs; the damage is then scaled by the
-        /// request's DamagePct and taken from HPBase. HP reaching 0 kills the card once.
+        /// A cancelled request or a dead card takes nothing; else the damage, scaled by the
+        /// request's DamagePct, is taken from HPBase. HP reaching 0 kills the card once.
         /// </summary>
         public static AttackDataResponse TakeDamage(this WJSSBattleDamageCalComponent self, AttackDataRequest request)
         {
             AttackDataResponse response = new AttackDataResponse();
-            if (!self.isDead && request.to == WJSSHeroCardComponent.Instance?.CardEntity)
-            {
-                request = WJSSBattleInfoComponentSystem.RequestHandle(WJSSBattleInfoComponent.Instance, request);
-            }
             if (self.isDead || !request.isValid)
             {
                 response.isDead = self.isDead;

@@ -193,7 +193,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DamageIsScaledByTheRequestAndKillsOnceAndHitsOnTheHeroPassTheBuffs()
+        public void DamageIsScaledByTheRequestKillsOnceAndACancelledRequestTakesNothing()
         {
             EnterRun();
             Board(MonsterRow);
@@ -214,11 +214,7 @@ namespace Tests
             Assert.False(rep.isValid);
             Assert.True(rep.isDead);
             Assert.Equal(1, deaths);
-
-            // HGDF's buff cancels the next request: a hit on the hero passes it.
-            Hero.LeftWeaponComList[0].BindSkill(4007);
-            Hero.LeftWeaponComList[0].skill.ExcuteSkill();
-            rep = Hero.DamageCom.TakeDamage(new AttackDataRequest { from = monster, to = Hero.CardEntity, Damage = 50 });
+            rep = Hero.DamageCom.TakeDamage(new AttackDataRequest { from = monster, to = Hero.CardEntity, Damage = 50, isValid = false });
             Assert.False(rep.isValid);
             Assert.Equal(1000, Stat(NumericType.HP));
         }
