@@ -89,6 +89,14 @@ namespace ET
             self.Reporter.gameObject.SetActive(state);
         }
 
+        /// <summary>An item of a GM list: its title the name, its data the config id that the Select* handlers read.</summary>
+        private static void AddItem(GList list, int id, string name)
+        {
+            var item = list.AddItemFromPool().asButton;
+            item.data = id;
+            item.title = name;
+        }
+
         public class AwakeSystem : AwakeSystem<GlobalGMComponent>
         {
             public override void Awake(GlobalGMComponent self)
@@ -101,6 +109,9 @@ namespace ET
                     return;
                 }
 
+                foreach (var c in WJSSMatConfigCategory.Instance.GetAll().Values) AddItem(self.GMCom.m_MatList, c.Id, c.MatName);
+                foreach (var c in WJSSEquipConfigCategory.Instance.GetAll().Values) AddItem(self.GMCom.m_EquipList, c.Id, c.EquipName);
+                foreach (var c in WJSSSkillConfigCategory.Instance.GetAll().Values) AddItem(self.GMCom.m_SkillList, c.Id, c.SkillName);
                 self.GMCom.m_MatList.onClickItem.Add(self.SelectMat);
                 self.GMCom.m_EquipList.onClickItem.Add(self.SelectEquip);
                 self.GMCom.m_SkillList.onClickItem.Add(self.SelectSkill);
