@@ -3,6 +3,7 @@ using UnityEngine;
 using FairyGUI;
 using System.Collections.Generic;
 using LeanCloud.Storage;
+using DG.Tweening;
 
 namespace ET
 {
@@ -49,6 +50,8 @@ namespace ET
             // The upload is started without being awaited, so the UI does not wait for the cloud
             // save.
             self.GameSuccessDataSync().Coroutine();
+            GlobalRankComponent.Instance.PushWinTimeRankResult(GameRecordComponent.Instance.GameRecord.GameTime).Coroutine();
+            GlobalRankComponent.Instance.PushKillRankResult(GameRecordComponent.Instance.GameRecord.KillCount).Coroutine();
             WJSSMainWaveComponentSystem.ResetGame(WJSSMainWaveComponent.Instance);
             self.MainPanel.m_GameOverCtrl.selectedIndex = 1;
             self.MainPanel.m_GameOverCom.m_ResultCtrl.selectedIndex = 0;
@@ -266,6 +269,8 @@ namespace ET
                 // The counter record loads asynchronously, so a sync call made before it arrives
                 // finds GameNumLC still null.
                 self.InitNumLC().Coroutine();
+                // the run's play time in seconds, pushed to the win-time rank when the run is won
+                DOTween.To(() => 0, x => { }, 1, 1f).SetLoops(-1).OnStepComplete(() => GameRecordComponent.Instance.GameRecord.GameTime++);
             }
         }
         public class DestroySystem : DestroyBeforeSystem<WJSSGameComponent>

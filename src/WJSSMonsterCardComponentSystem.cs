@@ -61,6 +61,7 @@ namespace ET
         
         public static void DeadAction(this WJSSMonsterCardComponent self, AttackDataResponse rep)//死亡行为
         {
+            GameRecordComponent.Instance.GameRecord.KillCount++;
             // A MiShi monster gives 4 experience and any other monster gives 2. Every kill also
             // adds 7 to the KuangBao gauge.
             WJSSHeroCardComponentSystem.AddExp(WJSSHeroCardComponent.Instance, self.cardData.IsMiShi ? 4 : 2);
