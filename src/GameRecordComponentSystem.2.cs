@@ -85,6 +85,7 @@ namespace ET
 
                 GlobalRecord.TodayLeftADCount = maxADCount;
                 InitGameRecord();
+                SaveGameRecord();
             }
 
             var json2 = JsonHelper.ToJson(GlobalRecord);
@@ -334,6 +335,7 @@ namespace ET
             items["Level"] = WJSSHeroCardComponent.Instance.data.Level;
             items["LeftCount"] = WJSSHeroCardComponent.Instance.data.LeftEquipList.Count;
             await items.Save();
+            await WJSSGameComponent.Instance.GameNumLC.Save();
         }
     }
 }

@@ -35,7 +35,6 @@ namespace ET
         private static void SetUser(this TapSDKComponent self, LeanCloud.Storage.LCUser user)
         {
             self.currentUser = user;
-            self.LoginSuccess = true;
             var mainPanel = FUI_MainPanelComponent.Instance.mainPanel;
             mainPanel.m_MainProcessCtrl.selectedIndex = 2;
             if (GlobalGMComponent.isGMState)
@@ -44,9 +43,11 @@ namespace ET
             }
         }
 
-        /// <summary>The steps after login: blacklist check, anti-addiction, cloud send loop, rank loop.</summary>
+        /// <summary>The steps after login: the cloud counters, blacklist check, anti-addiction, cloud send loop, rank loop.</summary>
         public static void AfterLogin(this TapSDKComponent self)
         {
+            self.LoginSuccess = true;
+            WJSSGameComponent.Instance.InitNumLC().Coroutine();
             GameRecordComponent.Instance.CheckAccountInBlackList().Coroutine();
             FCMComponent.Instance.InitFCM(GetUserId(self));
             GameRecordComponent.Instance.StartSendLoop();
