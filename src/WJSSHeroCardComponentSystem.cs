@@ -89,6 +89,7 @@ namespace ET
             self.EquipSkillCom = FUI_MainPanelComponent.Instance.mainPanel.m_SkillConfigCom;
             self.data = data;
             self.DamageCom = self.CardEntity.AddComponent<WJSSBattleDamageCalComponent>();
+            self.DamageCom.DeadAction = _ => WJSSGameComponentSystem.GameFail(WJSSGameComponent.Instance);
             self.LeftWeaponComList = new List<WJSSEquipComboEntity>();
             self.RightWeaponComList = new List<WJSSEquipComboEntity>();
             self.NeiGongDict = new Dictionary<int, SkillData>();
