@@ -41,8 +41,8 @@ namespace Tests
         [InlineData(4022, 1001, 1001, new[] { 50, 25 })] // TWFX: +100%
         [InlineData(4015, 1001, 1001, new[] { 25, 25, 50 })] // LYZ: the last strike and the one three back
         [InlineData(4004, 1001, 1001, new[] { 100, 25, 25 })] // DLJGZ: +300% while its strike leads
-        [InlineData(4029, 1001, 1001, new[] { 55, 55 })] // YYZ: WuXing x3 from a type-0 weapon, for the battle
-        [InlineData(4028, 1003, 1004, new[] { 93, 97 })] // YYGF: GenGu x1.3 when both hands are type 1, for the battle
+        [InlineData(4029, 1001, 1001, new[] { 55, 25 })] // YYZ: WuXing x3 from a type-0 weapon, for its strike
+        [InlineData(4028, 1003, 1004, new[] { 93, 32 })] // YYGF: GenGu x1.3 when both hands are type 1, for its strike
         [InlineData(4024, 1005, 1006, new[] { 26, 29, 26, 29, 86 })] // WJGZ: WuXing+GenGu per 12 layers of type-2 strikes
         [InlineData(4025, 1001, 1001, new[] { 25, 26, 28 })] // XLSBZ: strikes so far x GenGu x3%
         [InlineData(4001, 1001, 1001, new[] { 25, 57, 25 })] // BMSG: 80% of a strike and WuXing x1.2 paid on the next
@@ -59,6 +59,16 @@ namespace Tests
         {
             Fight(4011, true, 1001, 1008, 10000, 1000, 2);
             Assert.Equal(new[] { 25, 80 }, WJSSBattleInfoComponent.Instance.ChuZhaoList.Select(c => c.Damage));
+        }
+
+        [Fact]
+        public void AThrownWeaponGetsTheCastBonusOfTheBuffs()
+        {
+            Fight(4003, false, 1001, 1001, 10000, 1000, 1);
+            Hero.data.CastWeaponList.Add(new CastEquipData { equipId = 1005, leftCastCount = 3 });
+            long hp = Monster.numCom[NumericType.HP];
+            Hero.CastWeaponAttack();
+            Assert.Equal(6 + 10, hp - Monster.numCom[NumericType.HP]); // DGJJ: WuXing on a thrown weapon too
         }
 
         [Theory]
