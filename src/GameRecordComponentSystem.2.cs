@@ -85,6 +85,7 @@ namespace ET
 
                 GlobalRecord.TodayLeftADCount = maxADCount;
                 InitGameRecord();
+                SaveGameRecord();
             }
 
             var json2 = JsonHelper.ToJson(GlobalRecord);

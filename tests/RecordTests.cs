@@ -35,6 +35,7 @@ namespace Tests
             Assert.Empty(first.GlobalRecord.SignInPrizeId);
             Assert.Empty(first.GlobalRecord.ADSignInPrizeId);
             Assert.Equal(-1, first.GameRecord.MapProgress.mapId);
+            Assert.True(File.Exists(first.GameRecordFile));
             first.GameRecord.HeroData.Level = 3;
             first.SaveGameRecord();
 
