@@ -8,8 +8,6 @@ namespace Tests
     {
         private static readonly (int, int)[] MonsterRow = { (0, 2011), (0, 2011), (0, 2011), (2, 2001), (2, 2001), (2, 2001), (2, 2001), (2, 2001), (2, 2001) };
 
-        public CombatTests() => UnitConfigCategory.Instance.Get(2011).SkillBookRate = 0;
-
         private static long Stat(NumericType type) => Hero.CardEntity.numCom[type];
 
         [Fact]
@@ -17,6 +15,7 @@ namespace Tests
         {
             EnterRun();
             Board(MonsterRow);
+            UnitConfigCategory.Instance.Get(2011).SkillBookRate = 0;
             WJSSBlockCardEntity monster = Wave.CurrentCardArr[1];
             Swipe(0, -100, 0.7f);
             // Hero 20 + wooden sword 5 against HP 60; the monster strikes back for 6.

@@ -74,9 +74,8 @@ namespace Tests
         [Fact]
         public void NumericFinalValueAndWatchers()
         {
-            Game.Scene.AddComponent<NumericWatcherComponent>();
-            TestEntity unit = Game.Scene.AddChild<TestEntity>();
-            NumericComponent num = unit.AddComponent<NumericComponent>();
+            WJSSBlockCardEntity unit = Game.Scene.AddChild<WJSSBlockCardEntity>();
+            NumericComponent num = unit.numCom;
             num[NumericType.MaxHPBase] = 100;
             num[NumericType.MaxHPAdd] += 20;
             num.Set(NumericType.MaxHPPct, 50);

@@ -72,7 +72,7 @@ namespace Tests
             Assert.Empty(read.BagData.ZhaoShiResCountDic);
             Assert.Equal(1L << 40, read.HeroData.HeroBaseProDict[10001]);
             Assert.Equal(5, read.HeroData.HeroBaseProDict.Count);
-            Assert.Equal(4001, read.HeroData.LeftEquipList[0].skill.ConfigId);
+            Assert.Equal(4001, read.HeroData.LeftEquipList[^1].skill.ConfigId);
         }
 
         [Fact]

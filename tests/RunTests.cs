@@ -291,8 +291,8 @@ namespace Tests
         public void ARevivalAdGivesFullHPAndTheBattleGoesOn()
         {
             EnterRun();
-            UnitConfigCategory.Instance.Get(2011).SkillBookRate = 0;
             Board((0, 2011), (0, 2011), (0, 2011), (2, 2001), (2, 2001), (2, 2001), (2, 2001), (2, 2001), (2, 2001));
+            UnitConfigCategory.Instance.Get(2011).SkillBookRate = 0;
             Hero.CardEntity.numCom[NumericType.HPBase] = 1;
             Swipe(0, -100, 2);
             Click("GameOverCom/ADBtn");

@@ -7,8 +7,24 @@ namespace ET
         {
             Log.Debug("game start");
             Game.Scene.AddComponent<ConfigComponent>();
+            Game.Scene.AddComponent<TestComponent>();
+            Game.Scene.AddComponent<GlobalComponent>();
+            Game.Scene.AddComponent<GlobalGameComponent>();
+            Game.Scene.AddComponent<GameRecordComponent>();
+            Game.Scene.AddComponent<TapSDKComponent>();
+            Game.Scene.AddComponent<FCMComponent>();
+            Game.Scene.AddComponent<CSJADComponent>();
+            Game.Scene.AddComponent<GameADManagerComponent>();
             FairyGUI.UIPackage.AddPackage("Data/" + FUIPackage.MainPanelPack);
-            FairyGUI.GRoot.inst.AddChild(FUI_MainPanel.CreateInstance(Game.Scene).self);
+            FUI_MainPanel panel = FUI_MainPanel.CreateInstance(Game.Scene);
+            FairyGUI.GRoot.inst.AddChild(panel.self);
+            Game.Scene.AddComponent<FUI_MainPanelComponent, FUI_MainPanel>(panel);
+            Game.Scene.AddComponent<GlobalMusicComponent>();
+            Game.Scene.AddComponent<GlobalRankComponent>();
+            Game.Scene.AddComponent<GlobalGMComponent>();
+            Game.Scene.AddComponent<GlobalPrefabPoolManagerComponent>();
+            Game.Scene.AddComponent<GlobalCameraComponent>();
+            Game.Scene.AddComponent<WJSSGameComponent>();
             await ETTask.CompletedTask;
         }
     }
