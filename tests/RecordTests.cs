@@ -35,6 +35,7 @@ namespace Tests
             Assert.Empty(first.GlobalRecord.SignInPrizeId);
             Assert.Empty(first.GlobalRecord.ADSignInPrizeId);
             Assert.Equal(-1, first.GameRecord.MapProgress.mapId);
+            Assert.True(File.Exists(first.GameRecordFile));
             first.GameRecord.HeroData.Level = 3;
             first.SaveGameRecord();
 
@@ -72,7 +73,7 @@ namespace Tests
             Assert.Empty(read.BagData.ZhaoShiResCountDic);
             Assert.Equal(1L << 40, read.HeroData.HeroBaseProDict[10001]);
             Assert.Equal(5, read.HeroData.HeroBaseProDict.Count);
-            Assert.Equal(4001, read.HeroData.LeftEquipList[0].skill.ConfigId);
+            Assert.Equal(4001, read.HeroData.LeftEquipList[^1].skill.ConfigId);
         }
 
         [Fact]
