@@ -36,6 +36,11 @@ namespace Tests
             Assert.All(WJSSSkillConfigCategory.Instance.GetAll().Values.Where(s => s.NeedMat > 0), s => WJSSMatConfigCategory.Instance.Get(s.NeedMat));
             Assert.All(SignInPrizeConfigCategory.Instance.GetAll().Values, p => Assert.All(p.MatIdArr, id => WJSSMatConfigCategory.Instance.Get(id)));
             Assert.True(SignInPrizeConfigCategory.Instance.Contain(1000 + SignInPrizeConfigCategory.Instance.GetAll().Count));
+            // every skill logic class has a skill row, and every class a row names exists
+            var game = typeof(ConfigComponent).Assembly;
+            var named = WJSSSkillConfigCategory.Instance.GetAll().Values.Where(s => s.SkillLogicCom != "").Select(s => s.SkillLogicCom).ToHashSet();
+            Assert.Equal(game.GetTypes().Where(t => t.Name.EndsWith("LogicComponent") && !t.Name.StartsWith("WJSS")).Select(t => t.Name).ToHashSet(), named);
+            Assert.All(WJSSMatConfigCategory.Instance.GetAll().Values, m => Assert.NotNull(game.GetType("ET." + m.SelectLogicCom)));
             Assert.Contains(MusicClipConfigCategory.Instance.GetAll().Values, c => c.ClipName == "bgm");
             Assert.Contains(MusicClipConfigCategory.Instance.GetAll().Values, c => c.ClipName == CommonValue.ShangClip);
         }
