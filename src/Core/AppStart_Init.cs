@@ -8,7 +8,7 @@ namespace ET
             Log.Debug("game start");
             Game.Scene.AddComponent<ConfigComponent>();
             Game.Scene.AddComponent<TestComponent>();
-            Game.Scene.AddComponent<GlobalComponent>();
+            Game.Scene.AddComponent<GlobalComponent>().RequestUserPermission();
             Game.Scene.AddComponent<GlobalGameComponent>();
             Game.Scene.AddComponent<GameRecordComponent>();
             Game.Scene.AddComponent<TapSDKComponent>();
@@ -19,12 +19,17 @@ namespace ET
             FUI_MainPanel panel = FUI_MainPanel.CreateInstance(Game.Scene);
             FairyGUI.GRoot.inst.AddChild(panel.self);
             Game.Scene.AddComponent<FUI_MainPanelComponent, FUI_MainPanel>(panel);
-            Game.Scene.AddComponent<GlobalMusicComponent>();
+            Game.Scene.AddComponent<GlobalMusicComponent>().PlayBGM();
             Game.Scene.AddComponent<GlobalRankComponent>();
             Game.Scene.AddComponent<GlobalGMComponent>();
             Game.Scene.AddComponent<GlobalPrefabPoolManagerComponent>();
             Game.Scene.AddComponent<GlobalCameraComponent>();
             Game.Scene.AddComponent<WJSSGameComponent>();
+            // a login kept from an earlier start (taken by the main panel): its steps run now that all is there
+            if (TapSDKComponent.Instance.currentUser != null)
+            {
+                TapSDKComponent.Instance.AfterLogin();
+            }
             await ETTask.CompletedTask;
         }
     }
