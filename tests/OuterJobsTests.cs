@@ -71,7 +71,7 @@ namespace Tests
         {
             Start();
             Assert.Contains("placeholder", At("YinsiList/0/n0").text);
-            ((GComponent)GRoot.inst.Find("MainPanel")).GetController("YinsiCtrl").selectedIndex = 1;
+            Assert.Equal(1, Page("YinsiCtrl"));
             Click("YesBtn");
             Assert.Equal(0, Page("YinsiCtrl"));
         }
