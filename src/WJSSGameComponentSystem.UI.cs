@@ -46,10 +46,8 @@ namespace ET
                     mainWave.GenMapList();
                     mainWave.GenNextDoor();
                 }
-                if (record.MapLevel == -1)
-                {
-                    mainPanel.m_EntranceDoorCom.m_SelectDegreeCtrl.selectedIndex = 1;
-                }
+                // The difficulty is chosen at a run's first door only, as after ResetGame and GenNextDoor.
+                mainPanel.m_EntranceDoorCom.m_SelectDegreeCtrl.selectedIndex = record.MapLevel == -1 ? 1 : 0;
                 mainWave.ShowEntranceDoor();
             }
             mainWave.RestartInit();

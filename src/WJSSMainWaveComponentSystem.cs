@@ -241,7 +241,7 @@ namespace ET
                 {
                     self.ShowEntranceDoor();
                     FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCom.m_PassTip.visible = true;
-                    FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCtrl.selectedIndex = 1;
+                    WJSSHeroCardComponentSystem.RefreshNeiGongBagUI(WJSSHeroCardComponent.Instance);
                     // Reaching the last stage reports every equipped skill and the two hero stats
                     // once. This loop reads RightEquipList with LeftEquipList's count, so the two
                     // lists are expected to be the same length.

@@ -171,8 +171,10 @@ namespace Tests
         public void TheMapEndsAtTheLastRowWithDoorsAndTheRunIsWonAfterTheLastStage()
         {
             EnterRun();
+            Bag.AddNeiGong(3001);
             EndMap();
             Assert.Equal(-1, Record.MapProgress.mapId);
+            Assert.Equal("混元功·上 Lv.1", Find("NeiGongCom/NeiGongList/0/NeiGongName").text);
             Assert.Equal(1, Panel.m_EntranceDoorCtrl.selectedIndex);
             Assert.Equal(1, Panel.m_NeiGongCtrl.selectedIndex);
             Assert.True(Panel.m_NeiGongCom.m_PassTip.visible);
