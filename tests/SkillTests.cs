@@ -89,7 +89,7 @@ namespace Tests
         public void RYCXIsUndoneWhenTheBattleEnds()
         {
             Fight(4018, false, 1001, 1001, 0, 1000, 3);
-            Assert.Equal(4, Record.MapProgress.RowNodeIndex);
+            Assert.True(Hero.faceCard.IsDead());
             Assert.Equal(10, Hero.CardEntity.numCom[NumericType.WuXing]);
         }
 
@@ -97,7 +97,7 @@ namespace Tests
         public void LBWBDodgesOrGainsWuXing()
         {
             Fight(4014, false, 1001, 1001, 10000, 1000, 1);
-            bool dodged = Record.MapProgress.RowNodeIndex == 4;
+            bool dodged = Hero.faceCard.numCom[NumericType.HP] == 10000;
             Assert.Equal(dodged ? 10 : 15, Hero.CardEntity.numCom[NumericType.WuXing]);
         }
     }
