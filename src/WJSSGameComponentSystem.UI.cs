@@ -15,6 +15,14 @@ namespace ET
             self.SwipeGst = new SwipeGesture(mainPanel.m_TouchPad);
             self.SwipeGst.onEnd.Set(self.SwipeAction);
 
+            // The board's cards are the pooled cards' own views; the layout's sample cards stay hidden.
+            for (int i = 0; i < mainPanel.m_MainWaveCom.self.numChildren; i++)
+            {
+                if (mainPanel.m_MainWaveCom.self.GetChildAt(i) is GButton sample)
+                {
+                    sample.visible = false;
+                }
+            }
             self.AddComponent<WJSSBattleInfoComponent>();
             self.AddComponent<WJSSBagComponent>();
             self.AddComponent<WJSSKuangBaoComponent>();
