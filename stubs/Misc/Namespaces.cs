@@ -1,5 +1,6 @@
 // Stand-ins for plug-in namespaces that the game only imports and uses nothing from (an inspector
-// attributes package, an unknown plug-in "LM", the TapTap SDK's common part): each only has to exist.
+// attributes package, an unknown plug-in "LM", the TapTap SDK's common part, the generated code of two
+// other UI packages): each only has to exist.
 namespace Sirenix.OdinInspector
 {
     /// <summary>Marks the namespace; nothing of it is used.</summary>
