@@ -50,8 +50,6 @@ namespace ET
             // The upload is started without being awaited, so the UI does not wait for the cloud
             // save.
             self.GameSuccessDataSync().Coroutine();
-            GlobalRankComponent.Instance.PushWinTimeRankResult(GameRecordComponent.Instance.GameRecord.GameTime).Coroutine();
-            GlobalRankComponent.Instance.PushKillRankResult(GameRecordComponent.Instance.GameRecord.KillCount).Coroutine();
             WJSSMainWaveComponentSystem.ResetGame(WJSSMainWaveComponent.Instance);
             self.MainPanel.m_GameOverCtrl.selectedIndex = 1;
             self.MainPanel.m_GameOverCom.m_ResultCtrl.selectedIndex = 0;
@@ -200,6 +198,8 @@ namespace ET
             {
                return;
             }
+            GlobalRankComponent.Instance.PushWinTimeRankResult(GameRecordComponent.Instance.GameRecord.GameTime).Coroutine();
+            GlobalRankComponent.Instance.PushKillRankResult(GameRecordComponent.Instance.GameRecord.KillCount).Coroutine();
             var data = WJSSHeroCardComponent.Instance.data;
             self.GameSuccessLC = new LCObject("GameSuccessRecord");
             self.GameSuccessLC["TapId"] = TapSDKComponent.Instance.currentUser.ObjectId;
