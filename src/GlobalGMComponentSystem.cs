@@ -146,12 +146,6 @@ namespace ET
                 {
                     WJSSHeroCardComponentSystem.AddLevel(WJSSHeroCardComponent.Instance);
                 });
-                FUI_MainPanelComponent.Instance.mainPanel.m_LogBtn.self.onClick.Set(
-                    () =>
-                    {
-                        Log.Debug("log click");
-                        self.ShowLog();
-                    });
                 self.GMCom.m_ADTestBtn.self.onClick.Set(() =>
                 {
                     CSJADComponent.Instance.ForceShowRewardAd(

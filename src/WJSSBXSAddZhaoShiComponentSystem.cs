@@ -17,7 +17,7 @@ namespace ET
         /// 2, 9, 1] needs 2 of material 7 and 1 of material 9 and gives skill 500. An even length
         /// would make the last read run past the end of the array.
         /// </summary>
-        public static void SelectAciton(this WJSSBXSAddZhaoShiComponent self)
+        public static bool SelectAciton(this WJSSBXSAddZhaoShiComponent self)
         {
             var matListLen = (self.config.Data.Length - 1) / 2;
             var matIdArr = new int[matListLen];
@@ -38,11 +38,12 @@ namespace ET
             if (!checkNext)
             {
                 FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance,"材料不足");
-                return;
+                return false;
             }
             var haveData = WJSSSkillConfigCategory.Instance.Get(self.config.Data[0]);
             WJSSBagComponentSystem.AddZhaoShiMat(WJSSBagComponent.Instance, self.config.Data[0], 1);
             WJSSBagComponentSystem.ShowSkillTip(WJSSBagComponent.Instance, "获得秘笈:" + haveData.SkillName);
+            return true;
         }
 
         public class DestroySystem : DestroyBeforeSystem<WJSSBXSAddZhaoShiComponent>

@@ -50,7 +50,7 @@ namespace ET
 
         public static void RefreshBXSCount(this WJSSBXSComponent self)
         {
-            self.BXSBtn.m_title.text = "百晓生 x" + WJSSBagComponent.Instance.bagData.LeftGold;
+            self.BXSBtn.m_title.text = WJSSBagComponent.Instance.bagData.LeftGold.ToString();
         }
 
         public static void RefreshOptions(this WJSSBXSComponent self)
@@ -121,14 +121,11 @@ namespace ET
             }
             if (!WJSSBagComponentSystem.CheckGoldEnough(WJSSBagComponent.Instance, 1))
             {
-                FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance, "百晓生点数不足");
+                FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance, "材料不足");
                 return;
             }
             WJSSBXSAddZhaoShiComponent option = self.OptionList[index];
-            int skillId = option.config.Data[0];
-            int before = WJSSBagComponentSystem.GetLeftZhaoShiMatCount(WJSSBagComponent.Instance, skillId);
-            option.SelectAciton();
-            if (WJSSBagComponentSystem.GetLeftZhaoShiMatCount(WJSSBagComponent.Instance, skillId) <= before)
+            if (!option.SelectAciton())
             {
                 return;
             }

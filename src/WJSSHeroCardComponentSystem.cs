@@ -1096,7 +1096,7 @@ namespace ET
                     self.AdvanceWeaponCombo();
                 }
             }
-            self.RefreshExpProgress(WJSSLevelExpConfigCategory.Instance.Get(self.data.Level + 1000).LevelMaxExp);
+            self.RefreshExpProgress(nextLevelConfig.LevelMaxExp);
         }
 
         public static void RefreshExpProgress(this WJSSHeroCardComponent self, int max)

@@ -238,20 +238,22 @@ namespace Tests
             WJSSMatConfig option = WJSSBXSComponent.Instance.OptionList[0].config;
             Assert.Equal(WJSSSkillConfigCategory.Instance.Get(option.Data[0]).SkillName, Panel.m_BaiXiaoShengCom.m_Option1.m_title.text);
             Click("BaiXiaoShengCom/Option1");
-            Assert.Contains("百晓生点数不足", Tip);
+            Assert.Contains("材料不足", Tip);
 
             Card(0).BXSState = true;
             Wave.CurrentCardArr[0].GetComponent<WJSSMonsterCardComponent>().DamageCom.Dead();
-            Assert.Equal("百晓生 x1", Panel.m_BXSBtn.m_title.text);
+            Assert.Equal("1", Panel.m_BXSBtn.m_title.text);
+            Panel.m_TipText.text = "";
             Click("BaiXiaoShengCom/Option1");
             Assert.Contains("材料不足", Tip);
+            Assert.Equal("1", Panel.m_BXSBtn.m_title.text);
             Bag.AddMat(option.Data[1], option.Data[2]);
             Bag.AddMat(option.Data[3], option.Data[4]);
             int had = Bag.GetLeftZhaoShiMatCount(option.Data[0]);
             Click("BaiXiaoShengCom/Option1");
             Assert.Equal(had + 1, Bag.GetLeftZhaoShiMatCount(option.Data[0]));
             Assert.Equal(0, Bag.GetMatLeftCount(option.Data[1]));
-            Assert.Equal("百晓生 x0", Panel.m_BXSBtn.m_title.text);
+            Assert.Equal("0", Panel.m_BXSBtn.m_title.text);
             Assert.StartsWith("获得秘笈", Panel.m_PrizeTip.text);
         }
 

@@ -48,7 +48,6 @@ namespace ET
 
     public class ConfigComponent : Entity
     {
-        public static ConfigComponent Instance;
         public IConfigLoader ConfigLoader;
     }
 
@@ -58,7 +57,6 @@ namespace ET
         {
             public override void Awake(ConfigComponent self)
             {
-                ConfigComponent.Instance = self;
                 self.ConfigLoader = new ConfigLoader();
                 self.Load();
             }

@@ -27,6 +27,5 @@ namespace ET
     public static class DamageType
     {
         public const int Normal = 0;
-        public const int HPPct = 1;
     }
 }
