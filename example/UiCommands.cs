@@ -7,7 +7,7 @@ namespace Example
     /// <summary>The player's input on the UI, typed one command a line. A path is child names joined by '/'
     /// from the root (a number for a list item), e.g. MainPanel/BagBtn or MainPanel/BagCom/BagList/0/UseBtn.
     ///   click path | swipe path left|right|up|down | drag from-path to-path | type path text...
-    ///   select path index (path ends in a controller name: that page; a list: click that item) | show</summary>
+    ///   select list-path index (clicks that item) | show</summary>
     public static class UiCommands
     {
         /// <summary>Runs one typed command; false when it is not a UI command.</summary>
@@ -21,15 +21,13 @@ namespace Example
             if (words.Length < 2 || !new[] { "click", "swipe", "drag", "type", "select" }.Contains(words[0]))
                 return false;
             GObject obj = GRoot.inst.Find(words[1]);
-            int cut = words[1].LastIndexOf('/');
-            Controller controller = (GRoot.inst.Find(cut < 0 ? "" : words[1].Substring(0, cut)) as GComponent)?.GetController(words[1].Substring(cut + 1));
-            if (obj == null && !(words[0] == "select" && controller != null))
+            if (obj == null)
                 Console.WriteLine("no object at " + words[1]);
+            else if (!OnScreen(obj))
+                Console.WriteLine(words[1] + " is not visible");
             else if (words[0] == "click")
             {
-                if (!OnScreen(obj))
-                    Console.WriteLine(words[1] + " is not visible");
-                else if (obj.touchable)
+                if (obj.touchable)
                     obj.Click();
                 else
                     Console.WriteLine(words[1] + " is not touchable");
@@ -45,9 +43,7 @@ namespace Example
                 obj.text = string.Join(' ', words.Skip(2));
             else if (words[0] == "select" && words.Length == 3 && int.TryParse(words[2], out int index))
             {
-                if (controller != null && index >= 0 && index < controller.pageCount)
-                    controller.selectedIndex = index;
-                else if (obj is GList list && index >= 0 && index < list.numChildren)
+                if (obj is GList list && index >= 0 && index < list.numChildren)
                     list.GetChildAt(index).Click();
                 else
                     Console.WriteLine("nothing to select at " + words[1] + " " + words[2]);
@@ -57,11 +53,11 @@ namespace Example
             return true;
         }
 
-        /// <summary>True when the object and all its ancestors are visible.</summary>
+        /// <summary>True when the object and all its ancestors are shown.</summary>
         private static bool OnScreen(GObject obj)
         {
             for (; obj != null; obj = obj.parent)
-                if (!obj.visible)
+                if (!obj.shown)
                     return false;
             return true;
         }

@@ -258,8 +258,6 @@ namespace ET
                 self.mainPanel.m_ConfigCom.m_QuitBtn.self.onClick.Set(() => Application.Quit());
                 self.mainPanel.m_ConfigBtn.self.onClick.Set(() => self.mainPanel.m_ConfigCtrl.selectedIndex = 1);
                 self.mainPanel.m_CDKeyBtn.self.onClick.Set(() => self.mainPanel.m_CDKeyComCtrl.selectedIndex = 1);
-                // the anti-addiction and blacklist panels are hidden until shown
-                self.mainPanel.m_FCMCom.Visible = self.mainPanel.m_BlackListCom.Visible = false;
                 self.mainPanel.m_FCMBtn.self.onClick.Set(() => self.mainPanel.m_FCMCom.Visible = true);
                 self.mainPanel.m_FCMCom.m_YesBtn.self.onClick.Set(() => self.mainPanel.m_FCMCom.Visible = false);
                 self.mainPanel.m_LogBtn.self.onClick.Set(() => GlobalComponent.Instance.ShowLog());

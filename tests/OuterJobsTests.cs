@@ -38,8 +38,9 @@ namespace Tests
         public void Dispose()
         {
             Stop();
-            foreach (var name in new[] { "GAME_PERSISTENT_PATH", "GAME_CLOUD_PATH", "GAME_EDITOR", "GAME_VERSION" })
+            foreach (var name in new[] { "GAME_EDITOR", "GAME_VERSION" })
                 Environment.SetEnvironmentVariable(name, null);
+            TestFolders.Reset();
             EngineLoop.QuitRequested = false;
             Directory.Delete(dir, true);
         }
@@ -81,8 +82,10 @@ namespace Tests
         {
             Start();
             Assert.NotEqual(2, Page("MainProcessCtrl"));
+            Assert.Equal((true, false, false), (At("LoginCom").shown, At("MainWaveCom").shown, At("Hero").shown));
             Click("LoginCom/LoginBtn");
             Assert.Equal(2, Page("MainProcessCtrl"));
+            Assert.Equal((false, true, true), (At("LoginCom").shown, At("MainWaveCom").shown, At("Hero").shown));
             Assert.False(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance));
             Stop();
             Start();

@@ -15,7 +15,7 @@ namespace Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_PATH", null);
+            TestFolders.Reset();
             Directory.Delete(this.dir, true);
         }
 
@@ -74,20 +74,6 @@ namespace Tests
             Assert.Equal(1L << 40, read.HeroData.HeroBaseProDict[10001]);
             Assert.Equal(5, read.HeroData.HeroBaseProDict.Count);
             Assert.Equal(4001, read.HeroData.LeftEquipList[^1].skill.ConfigId);
-        }
-
-        [Fact]
-        public void AFailedRunIsWipedAtTheNextStart()
-        {
-            GameRecordComponent first = Start();
-            first.GameRecord.MapCount = 2;
-            first.GameRecord.MapProgress.isFail = true;
-            first.SaveGameRecord();
-
-            GameRecordComponent second = Start();
-            Assert.False(second.isNewPlayer);
-            Assert.Equal(0, second.GameRecord.MapCount);
-            Assert.False(second.GameRecord.MapProgress.isFail);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Tests
         public void Dispose()
         {
             CodeLoader.Instance.OnApplicationQuit();
-            Environment.SetEnvironmentVariable("GAME_PERSISTENT_PATH", null);
+            TestFolders.Reset();
             Directory.Delete(this.Dir, true);
         }
 

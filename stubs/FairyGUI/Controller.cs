@@ -1,6 +1,5 @@
-// Stand-in for FairyGUI's Controller (a component's page switch; its gears show a child only on some
-// pages) and Transition (a timed animation: here it ends at once).
-using System.Collections.Generic;
+// Stand-in for FairyGUI's Controller (a component's page switch; a child's gears read its page, see
+// GObject.shown) and Transition (a timed animation: here it ends at once).
 
 namespace FairyGUI
 {
@@ -8,32 +7,12 @@ namespace FairyGUI
     {
         public string name;
         public int pageCount;
-        private int _selectedIndex;
-        private readonly List<(GObject obj, int[] pages)> gears = new List<(GObject, int[])>();
-
-        /// <summary>Setting the page shows each gated child only when the page is one of its pages.</summary>
-        public int selectedIndex
-        {
-            get => _selectedIndex;
-            set
-            {
-                _selectedIndex = value;
-                foreach (var (obj, pages) in gears)
-                    obj.visible = System.Array.IndexOf(pages, value) >= 0;
-            }
-        }
+        public int selectedIndex;
 
         public Controller(string name, int pageCount)
         {
             this.name = name;
             this.pageCount = pageCount;
-        }
-
-        /// <summary>Shows obj only on the given pages, from now on.</summary>
-        public void AddGear(GObject obj, int[] pages)
-        {
-            gears.Add((obj, pages));
-            selectedIndex = _selectedIndex;
         }
     }
 

@@ -9,22 +9,17 @@ namespace FairyGUI
 
     public class EventContext
     {
-        public object sender;
         public object data;
-        public bool isDefaultPrevented { get; private set; }
 
-        public void PreventDefault() => isDefaultPrevented = true;
+        /// <summary>No default action follows an event here.</summary>
+        public void PreventDefault()
+        {
+        }
     }
 
     public class EventListener
     {
-        public readonly object owner;
         private Action<EventContext> _handlers;
-
-        public EventListener(object owner)
-        {
-            this.owner = owner;
-        }
 
         /// <summary>Replaces every handler with this one.</summary>
         public void Set(EventCallback0 callback) => _handlers = _ => callback();
@@ -33,12 +28,10 @@ namespace FairyGUI
         public void Add(EventCallback1 callback) => _handlers += c => callback(c);
         public void Clear() => _handlers = null;
 
-        /// <summary>Fires the event with this data; returns the context (e.g. to see PreventDefault).</summary>
-        public EventContext Call(object data = null)
+        /// <summary>Fires the event with this data.</summary>
+        public void Call(object data = null)
         {
-            var context = new EventContext { sender = owner, data = data };
-            _handlers?.Invoke(context);
-            return context;
+            _handlers?.Invoke(new EventContext { data = data });
         }
     }
 

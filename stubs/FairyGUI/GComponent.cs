@@ -99,7 +99,7 @@ namespace FairyGUI
         /// <summary>Package and resource of the default item.</summary>
         public string defaultItemPackage, defaultItem;
 
-        public EventListener onClickItem => _onClickItem ??= new EventListener(this);
+        public EventListener onClickItem => _onClickItem ??= new EventListener();
 
         /// <summary>A pooled or new instance of the default item, appended as the last item.</summary>
         public GObject AddItemFromPool()

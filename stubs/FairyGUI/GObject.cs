@@ -1,5 +1,6 @@
 // Stand-in for FairyGUI's GObject and its leaf kinds (text field, text input, image, graph, group, loader):
 // no renderer here, only the UI state the game reads and writes, and events the host can fire.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace FairyGUI
@@ -10,6 +11,10 @@ namespace FairyGUI
         public GComponent parent { get; internal set; }
         public object data;
         public bool visible = true;
+        internal readonly List<(Controller ctrl, int[] pages)> gears = new List<(Controller, int[])>();
+        /// <summary>Shown on screen (the host's view): its own visible flag is set and each of its gears'
+        /// controllers is on one of that gear's pages.</summary>
+        public bool shown => visible && gears.TrueForAll(g => System.Array.IndexOf(g.pages, g.ctrl.selectedIndex) >= 0);
         public bool grayed;
         public bool touchable = true;
         public bool draggable;
@@ -28,9 +33,9 @@ namespace FairyGUI
             set { x = value.x; y = value.y; z = value.z; }
         }
 
-        public EventListener onClick => _onClick ??= new EventListener(this);
-        public EventListener onDragStart => _onDragStart ??= new EventListener(this);
-        public EventListener onDrop => _onDrop ??= new EventListener(this);
+        public EventListener onClick => _onClick ??= new EventListener();
+        public EventListener onDragStart => _onDragStart ??= new EventListener();
+        public EventListener onDrop => _onDrop ??= new EventListener();
 
         public GComponent asCom => this as GComponent;
         public GButton asButton => this as GButton;

@@ -45,7 +45,7 @@ namespace FairyGUI
 
         private static void Print(StringBuilder sb, GObject obj, int index, int depth)
         {
-            if (!obj.visible || obj is GImage || obj is GLoader || obj is GGroup)
+            if (!obj.shown || obj is GImage || obj is GLoader || obj is GGroup)
                 return;
             var com = obj as GComponent;
             sb.Append(' ', depth * 2).Append(obj.name.Length > 0 ? obj.name : index.ToString())

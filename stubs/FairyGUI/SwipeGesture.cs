@@ -14,7 +14,7 @@ namespace FairyGUI
 
         public SwipeGesture(GObject host)
         {
-            onEnd = new EventListener(this);
+            onEnd = new EventListener();
             gestures.AddOrUpdate(host, this);
         }
 

@@ -5,8 +5,10 @@
 //   child <name> <kind> [args]           a child, in order; kind is a leaf class (GTextField, GImage, ...)
 //                                        or a component of the package; GList args: <default item> [items
 //                                        made at once]; button args: <controller> <page> (radio button)
-//   gear <child> <controller> <pages>    the child (named above) is visible only while the controller
-//                                        is on one of the pages (comma-separated, e.g. 0,3)
+//   gear <child> <controller> <pages>    the child (named above) is shown only while the controller
+//                                        is on one of the pages (comma-separated, e.g. 0,3); with gears on
+//                                        several controllers, only while each is on one of its pages
+//   hidden <child>                       the child starts hidden (until the code shows it)
 //   trans <name>                         a transition
 // Blank lines and lines starting with '#' are skipped.
 using System;
@@ -88,7 +90,10 @@ namespace FairyGUI
                         com.controllers.Add(new Controller(w[1], int.Parse(w[2])) { selectedIndex = w.Length > 3 ? int.Parse(w[3]) : 0 });
                         break;
                     case "gear":
-                        com.GetController(w[2]).AddGear(com.GetChild(w[1]), Array.ConvertAll(w[3].Split(','), int.Parse));
+                        com.GetChild(w[1]).gears.Add((com.GetController(w[2]), Array.ConvertAll(w[3].Split(','), int.Parse)));
+                        break;
+                    case "hidden":
+                        com.GetChild(w[1]).visible = false;
                         break;
                     case "trans":
                         com.transitions.Add(new Transition(w[1]));

@@ -1,7 +1,7 @@
 // Stand-in for the leaderboards of the LeanCloud storage SDK, over the local store (LCStore.cs). A score is an
 // object of the class "_Statistic" (statisticName, user = the user's object id, value). How a leaderboard
-// orders and keeps scores comes from its object in the class "_Leaderboard" (statisticName,
-// order "ascending"/"descending", updateStrategy "better"/"last"/"sum"); without one: descending, better.
+// orders scores comes from its object in the class "_Leaderboard" (statisticName, order "ascending"/
+// "descending"; without one: descending); a user's better score is kept (update strategy "better").
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -32,7 +32,7 @@ namespace LeanCloud.Storage
             return new LCLeaderboard(statisticName);
         }
 
-        /// <summary>Records the user's scores; an old score is replaced when overwrite is set, else kept by the leaderboard's update strategy.</summary>
+        /// <summary>Records the user's scores; an old score that is better stays (overwrite is not used: the callers pass false).</summary>
         public static Task UpdateStatistics(LCUser user, Dictionary<string, double> statistics, bool overwrite = false)
         {
             foreach (var kv in statistics)
@@ -46,11 +46,10 @@ namespace LeanCloud.Storage
                     row["statisticName"] = kv.Key;
                     row["user"] = user.ObjectId;
                 }
-                else if (!overwrite && board.Setting("updateStrategy", "better") != "last")
+                else
                 {
                     double old = System.Convert.ToDouble(row["value"]);
-                    if (board.Setting("updateStrategy", "better") == "sum") value += old;
-                    else if (board.Ascending ? old < value : old > value) value = old;
+                    if (board.Ascending ? old < value : old > value) value = old;
                 }
                 row["value"] = value;
                 row.Save();

@@ -1,5 +1,5 @@
 // Stand-ins for plug-in namespaces that the game only imports and uses nothing from (an inspector
-// attributes package, an unknown plug-in "LM", the TapTap SDK's common part, the generated code of two
+// attributes package, an unknown plug-in "LM", the generated code of two
 // other UI packages): each only has to exist.
 namespace Sirenix.OdinInspector
 {
@@ -13,14 +13,6 @@ namespace LM
 {
     /// <summary>Marks the namespace; nothing of it is used.</summary>
     public static class LMNamespace
-    {
-    }
-}
-
-namespace TapTap.Common
-{
-    /// <summary>Marks the namespace; nothing of it is used.</summary>
-    public static class TapTapCommonNamespace
     {
     }
 }

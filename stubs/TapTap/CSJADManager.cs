@@ -1,7 +1,7 @@
 // Stand-in for the game's ad-SDK wrapper (the reward and banner ads of the ad service these machines lack):
 // "shows" an ad by writing a line, and reports a reward ad watched through the caller's callback. Its
-// config (NoADPermission) is read from CSJConfig.json in the folder GAME_PERSISTENT_PATH names (default
-// `persistent` under the current directory), the file the game writes it to.
+// config (NoADPermission) is read from CSJConfig.json in Application.persistentDataPath, the file the game
+// writes it to.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -30,8 +30,7 @@ namespace Game
         {
             get
             {
-                var dir = Environment.GetEnvironmentVariable("GAME_PERSISTENT_PATH");
-                if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Directory.GetCurrentDirectory(), "persistent");
+                var dir = UnityEngine.Application.persistentDataPath;
                 Directory.CreateDirectory(dir);
                 return Path.Combine(dir, "CSJConfig.json");
             }

@@ -1,7 +1,7 @@
 // Stand-in for the TapTap sign-in SDK (no TapTap service here): signs in one local player, whose user name is
 // the setting GAME_TAP_USER_ID (default "local-player"), as a user ("_User") of the cloud store, and keeps the
-// login cached in the file tap-login.txt (the user's object id) in the folder GAME_PERSISTENT_PATH names
-// (default `persistent` under the current directory), for the next start.
+// login cached in the file tap-login.txt (the user's object id) in Application.persistentDataPath, for the
+// next start.
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -11,15 +11,7 @@ namespace TapTap.Common
 {
     public static class TapLogin
     {
-        static string CachePath
-        {
-            get
-            {
-                var dir = Environment.GetEnvironmentVariable("GAME_PERSISTENT_PATH");
-                if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Directory.GetCurrentDirectory(), "persistent");
-                return Path.Combine(dir, "tap-login.txt");
-            }
-        }
+        static string CachePath => Path.Combine(UnityEngine.Application.persistentDataPath, "tap-login.txt");
 
         /// <summary>Signs the local player in (a new user on the first sign-in, nickname = user name) and caches the login.</summary>
         public static async Task<LCUser> Login()

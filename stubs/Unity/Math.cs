@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types (no Unity here): Mathf, Vector2, Quaternion, Color, Random.
+// Stand-in for Unity's math types (no Unity here): Mathf, Vector2, Quaternion, Random.
 namespace UnityEngine
 {
     public static class Mathf
@@ -22,19 +22,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-    }
-
-    public struct Color
-    {
-        public float r, g, b, a;
-
-        public Color(float r, float g, float b, float a = 1f)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
     }
 
     /// <summary>Only named by a using alias in the game.</summary>
