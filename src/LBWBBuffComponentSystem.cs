@@ -50,6 +50,7 @@ namespace ET
 		{
 			public override void Destroy(LBWBBuffComponent self)
 			{
+				WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXingAdd] -= self.AddWX;
 			}
 		}
 	}

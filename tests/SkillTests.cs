@@ -109,6 +109,8 @@ namespace Tests
             Fight(4014, false, 1001, 1001, 10000, 1000, 1);
             bool dodged = Hero.faceCard.numCom[NumericType.HP] == 10000;
             Assert.Equal(dodged ? 10 : 15, Hero.CardEntity.numCom[NumericType.WuXing]);
+            WJSSBattleInfoComponent.Instance.ClearBuff();
+            Assert.Equal(10, Hero.CardEntity.numCom[NumericType.WuXing]); // the gain ends with the buff
         }
     }
 }
