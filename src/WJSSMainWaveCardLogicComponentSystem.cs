@@ -94,6 +94,7 @@ namespace ET
         {
             self.card.self.position = CommonValue.CardDefaultPos;
             self.card.self.visible = false;
+            self.card.self.name = string.Empty;
             self.card.m_title.text = string.Empty;
             self.Reset?.Invoke();
             self.card.m_BXSCtrl.selectedIndex = 0;
@@ -190,6 +191,7 @@ namespace ET
             self.card.m_MiShiCtrl.selectedIndex = 0;
             self.card.self.position = CommonValue.CardDefaultPos;
             self.card.self.visible = false;
+            self.card.self.name = string.Empty;
             self.card.m_title.text = string.Empty;
             self.Reset?.Invoke();
             WJSSCardPoolComponentSystem.RecycleCard(WJSSCardPoolComponent.Instance, self.CardEntity);

@@ -135,7 +135,7 @@ namespace Tests
             Assert.All(Wave.CurrentCardArr, Assert.NotNull);
             Assert.Equal(1, Hero.data.Exp);
             Assert.Equal(1, Record.MapProgress.KuangBaoZhi);
-            Assert.Equal("Card0", Wave.CurrentCardArr[0].mainWaveLogic.card.self.name);
+            Assert.Same(Wave.CurrentCardArr[0].mainWaveLogic.card.self, Find("MainWaveCom/Card0"));
         }
 
         [Fact]
