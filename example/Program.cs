@@ -39,9 +39,17 @@ namespace Example
                     }
                     continue;
                 }
-                if (!UiCommands.Handle(words))
+                try
                 {
-                    Console.WriteLine("unknown command: " + line);
+                    if (!UiCommands.Handle(words))
+                    {
+                        Console.WriteLine("unknown command: " + line);
+                    }
+                }
+                catch (Exception e)
+                {
+                    // as the engine does, an exception in a UI handler is logged and the game goes on
+                    Log.Error(e);
                 }
                 Frame();
             }
