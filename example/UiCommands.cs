@@ -25,6 +25,8 @@ namespace Example
                 Console.WriteLine("no object at " + words[1]);
             else if (!OnScreen(obj))
                 Console.WriteLine(words[1] + " is not visible");
+            else if (GRoot.inst.Covered(obj))
+                Console.WriteLine(words[1] + " is covered");
             else if (words[0] == "click")
             {
                 if (obj.touchable)

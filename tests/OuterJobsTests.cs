@@ -47,6 +47,8 @@ namespace Tests
 
         private static GObject At(string path) => GRoot.inst.Find("MainPanel/" + path);
         private static void Click(string path) => At(path).Click();
+        /// <summary>A click as the host takes it from the player: refused on what a shown panel covers.</summary>
+        private static void Touch(string path) => Example.UiCommands.Handle(new[] { "click", "MainPanel/" + path });
         private static int Page(string ctrl) => ((GComponent)GRoot.inst.Find("MainPanel")).GetController(ctrl).selectedIndex;
         private string Saved(string file) => File.ReadAllText(Path.Combine(dir, "p", "Record", file));
 
@@ -63,7 +65,10 @@ namespace Tests
         {
             Start(version: "0.9.0");
             Assert.Equal(1, Page("VersionErrorTipCtrl"));
-            Click("VersionTipCom/QuitBtn");
+            Touch("YesBtn");
+            Touch("LoginCom/LoginBtn");
+            Assert.Equal((1, 0), (Page("YinsiCtrl"), Page("MainProcessCtrl")));
+            Touch("VersionTipCom/QuitBtn");
             Assert.True(EngineLoop.QuitRequested);
         }
 
@@ -73,8 +78,11 @@ namespace Tests
             Start();
             Assert.Contains("placeholder", At("YinsiList/0/n0").text);
             Assert.Equal(1, Page("YinsiCtrl"));
-            Click("YesBtn");
-            Assert.Equal(0, Page("YinsiCtrl"));
+            Touch("LoginCom/LoginBtn");
+            Assert.Equal(0, Page("MainProcessCtrl"));
+            Touch("YesBtn");
+            Touch("LoginCom/LoginBtn");
+            Assert.Equal((0, 2), (Page("YinsiCtrl"), Page("MainProcessCtrl")));
         }
 
         [Fact]
@@ -102,9 +110,12 @@ namespace Tests
             row.Save().Wait();
             Start();
             Assert.False(At("BlackListCom").visible);
-            Click("LoginCom/LoginBtn");
+            Touch("YesBtn");
+            Touch("LoginCom/LoginBtn");
             Assert.True(At("BlackListCom").visible);
-            Click("BlackListCom/QuitBtn");
+            Touch("EntranceDoorCom/Door1");
+            Assert.Equal(1, Page("EntranceDoorCtrl"));
+            Touch("BlackListCom/QuitBtn");
             Assert.True(EngineLoop.QuitRequested);
         }
 

@@ -15,6 +15,8 @@ namespace FairyGUI
         /// <summary>Shown on screen (the host's view): its own visible flag is set and each of its gears'
         /// controllers is on one of that gear's pages.</summary>
         public bool shown => visible && gears.TrueForAll(g => System.Array.IndexOf(g.pages, g.ctrl.selectedIndex) >= 0);
+        /// <summary>Covers the whole screen while shown (the layout's cover line), see GRoot.Covered.</summary>
+        public bool cover;
         public bool grayed;
         public bool touchable = true;
         public bool draggable;

@@ -1,6 +1,6 @@
-// Stand-in for FairyGUI's GRoot (the root of the screen's tree), with two plain helpers for the host in
-// place of the screen and the pointer: Find (an object by its path of child names) and Print (the visible
-// tree as text).
+// Stand-in for FairyGUI's GRoot (the root of the screen's tree), with plain helpers for the host in
+// place of the screen and the pointer: Find (an object by its path of child names), Covered (a shown
+// full-screen panel is drawn above it) and Print (the visible tree as text).
 using System.Text;
 
 namespace FairyGUI
@@ -31,6 +31,18 @@ namespace FairyGUI
                     return null;
             }
             return obj;
+        }
+
+        /// <summary>True when a shown cover is drawn above the object: a child that the layout marks as
+        /// covering the screen comes after the object, or after one of its ancestors, among the same parent's
+        /// children (children are drawn in their order).</summary>
+        public bool Covered(GObject obj)
+        {
+            for (; obj.parent != null; obj = obj.parent)
+                for (int i = obj.parent.numChildren - 1; obj.parent.GetChildAt(i) != obj; i--)
+                    if (obj.parent.GetChildAt(i).cover && obj.parent.GetChildAt(i).shown)
+                        return true;
+            return false;
         }
 
         /// <summary>The visible tree, one object a line: name, kind, text, controller pages. Plain pictures

@@ -9,6 +9,8 @@
 //                                        is on one of the pages (comma-separated, e.g. 0,3); with gears on
 //                                        several controllers, only while each is on one of its pages
 //   hidden <child>                       the child starts hidden (until the code shows it)
+//   cover <child>                        the child covers the whole screen while shown: what is drawn
+//                                        below it (its parent's earlier children) takes no input
 //   trans <name>                         a transition
 // Blank lines and lines starting with '#' are skipped.
 using System;
@@ -94,6 +96,9 @@ namespace FairyGUI
                         break;
                     case "hidden":
                         com.GetChild(w[1]).visible = false;
+                        break;
+                    case "cover":
+                        com.GetChild(w[1]).cover = true;
                         break;
                     case "trans":
                         com.transitions.Add(new Transition(w[1]));
