@@ -53,6 +53,7 @@ namespace ET
                 {
                     mainWave.GenMapList();
                     mainWave.GenNextDoor();
+                    mainWave.SaveMainCard();
                 }
                 // The difficulty is chosen at a run's first door only, as after ResetGame and GenNextDoor.
                 mainPanel.m_EntranceDoorCom.m_SelectDegreeCtrl.selectedIndex = record.MapLevel == -1 ? 1 : 0;

@@ -380,6 +380,11 @@ namespace Tests
             Assert.Equal(new[] { 1011, 1012, 1013 }, Record.MapList[0].LeftLevels.Concat(Record.MapList[0].LevelHistory).OrderBy(i => i));
             Assert.Equal(4, Record.MapList.Count);
             Assert.NotEqual(Record.MapProgress.DoorEntrance[0], Record.MapProgress.DoorEntrance[1]);
+            // A new run's first doors are saved, and a restart shows them again.
+            Assert.Contains($"\"DoorEntrance\":[{string.Join(",", Record.MapProgress.DoorEntrance)}]", File.ReadAllText(Path.Combine(Dir, "Record", "GameRecord.txt")));
+            string doors = Find("EntranceDoorCom/Door1").text + Find("EntranceDoorCom/Door2").text;
+            Restart();
+            Assert.Equal(doors, Find("EntranceDoorCom/Door1").text + Find("EntranceDoorCom/Door2").text);
             EnterRun();
             EndMap();
             MapGroupData next = Record.MapList[1];
