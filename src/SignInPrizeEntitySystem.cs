@@ -26,6 +26,7 @@ namespace ET
 		{
 			GameRecordComponent.Instance.GlobalRecord.SignInPrizeId.Add(self.config.Id);
 			GameRecordComponent.Instance.SaveGlobalRecord();
+			self.GetPrize();
 			self.normalBtn.touchable = false;
 			self.normalCtrl.selectedIndex = 2;
                 }
@@ -37,6 +38,7 @@ namespace ET
 					// The ad reward is recorded only inside the success callback.
 					GameRecordComponent.Instance.GlobalRecord.ADSignInPrizeId.Add(self.config.Id);
 					GameRecordComponent.Instance.SaveGlobalRecord();
+					self.GetPrize();
 					self.ADBtn.touchable = false;
 					self.ADCtrl.selectedIndex = 2;
 					// If the normal reward is still unclaimed at index 0, it is granted together
@@ -48,6 +50,18 @@ namespace ET
 				});
 
                 }
+		/// <summary>
+		/// The prize shown on the buttons goes into the bag, and the bag is saved with the claim.
+		/// </summary>
+		private static void GetPrize(this SignInPrizeEntity self)
+		{
+			for (int i = 0; i < self.config.MatIdArr.Length; i++)
+			{
+				WJSSBagComponentSystem.AddMat(WJSSBagComponent.Instance, self.config.MatIdArr[i], self.config.MatCountArr[i]);
+			}
+			WJSSMainWaveComponentSystem.RefreshMatCount(WJSSMainWaveComponent.Instance);
+			GameRecordComponent.Instance.SaveGameRecord();
+		}
 		public static string ToMatDesc(this SignInPrizeEntity self,int[] IdArr,int[] CountArr)
 		{
 			// The check reads config.MatIdArr, but the loop walks the IdArr argument, and CountArr

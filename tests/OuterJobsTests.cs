@@ -209,6 +209,11 @@ namespace Tests
             Assert.Contains("\"SignInPrizeId\":[1001]", Saved("GlobalRecord.txt"));
             Click("SignInCom");
             Assert.Equal(0, Page("SignInCtrl"));
+            // The prize on the button is in the bag, also after a restart.
+            Stop();
+            Start();
+            Click("BagBtn");
+            Assert.Equal(today.title, At("BagCom/BagList/0/Desc").text);
         }
 
         [Fact]
@@ -296,7 +301,8 @@ namespace Tests
             var jade = bag.GetValueOrDefault(5013);
             Click("SignInBtn");
             Click("SignInCom/PrizeList/0/ADBtn");
-            Assert.Equal(jade + 10, bag[5013]);
+            // The ad's ten, and day 1's prize for the ad claim and for the normal one it claims too.
+            Assert.Equal(jade + 10 + 1 + 1, bag[5013]);
             Assert.Contains("\"SignInPrizeId\":[1001],\"ADSignInPrizeId\":[1001],\"TodayLeftADCount\":" + (GameRecordComponent.Instance.maxADCount - 1), Saved("GlobalRecord.txt"));
             var output = Console.Out;
             var text = new StringWriter();
