@@ -7,7 +7,7 @@ namespace Example
     /// <summary>The player's input on the UI, typed one command a line. A path is child names joined by '/'
     /// from the root (a number for a list item), e.g. MainPanel/BagBtn or MainPanel/BagCom/BagList/0/UseBtn.
     ///   click path | swipe path left|right|up|down | drag from-path to-path | type path text...
-    ///   select list-path index (clicks that item) | show</summary>
+    ///   select list-path index (clicks that item; picks that item of a combo box) | show</summary>
     public static class UiCommands
     {
         /// <summary>Runs one typed command; false when it is not a UI command.</summary>
@@ -45,6 +45,8 @@ namespace Example
             {
                 if (obj is GList list && index >= 0 && index < list.numChildren)
                     list.GetChildAt(index).Click();
+                else if (obj is GComboBox combo && index >= 0 && index < combo.items.Length)
+                    combo.selectedIndex = index;
                 else
                     Console.WriteLine("nothing to select at " + words[1] + " " + words[2]);
             }

@@ -276,9 +276,10 @@ namespace Tests
             var matId = (int)At("GMCom/MatList/0").data;
             var count = bag.GetValueOrDefault(matId);
             Click("GMCom/MatList/0");
-            At("GMCom/MatCountPop").text = "10";
             Click("GMCom/AddMatBtn");
-            Assert.Equal(count + 10, bag[matId]);
+            ((GComboBox)At("GMCom/MatCountPop")).selectedIndex = 1;
+            Click("GMCom/AddMatBtn");
+            Assert.Equal(count + 1 + 10, bag[matId]);
         }
 
         [Fact]

@@ -73,6 +73,17 @@ namespace FairyGUI
     public class GComboBox : GComponent
     {
         private string _title = string.Empty;
+        private int _selectedIndex = -1;
+
+        /// <summary>The drop-down's items (from the layout).</summary>
+        public string[] items = new string[0];
+
+        /// <summary>The selected item, shown as the title.</summary>
+        public int selectedIndex
+        {
+            get => _selectedIndex;
+            set { _selectedIndex = value; title = items[value]; }
+        }
 
         public string title
         {

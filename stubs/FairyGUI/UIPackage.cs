@@ -4,7 +4,8 @@
 //   ctrl <name> <page count> [page]      a controller (page: the one selected at first, default 0)
 //   child <name> <kind> [args]           a child, in order; kind is a leaf class (GTextField, GImage, ...)
 //                                        or a component of the package; GList args: <default item> [items
-//                                        made at once]; button args: <controller> <page> (radio button)
+//                                        made at once]; button args: <controller> <page> (radio button);
+//                                        GComboBox args: its items (the first selected)
 //   gear <child> <controller> <pages>    the child (named above) is shown only while the controller
 //                                        is on one of the pages (comma-separated, e.g. 0,3); with gears on
 //                                        several controllers, only while each is on one of its pages
@@ -113,6 +114,11 @@ namespace FairyGUI
                         {
                             button.relatedController = com.GetController(w[3]);
                             button.relatedPage = int.Parse(w[4]);
+                        }
+                        else if (child is GComboBox combo && w.Length > 3)
+                        {
+                            combo.items = w[3..];
+                            combo.selectedIndex = 0;
                         }
                         break;
                     default:
