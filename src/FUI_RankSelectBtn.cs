@@ -2,40 +2,39 @@ using FairyGUI;
 
 namespace ET
 {
-	public sealed class FUI_RankSelectBtn : FUI
-	{
-		public const string UIPackageName = "MainPanelPack";
-		public const string UIResName = "RankSelectBtn";
+    public sealed class FUI_RankSelectBtn : FUI
+    {
+        public GButton self;
 
-		public GButton self;
+        public void Awake(GObject go)
+        {
+            if (go == null)
+            {
+                return;
+            }
 
-		public void Awake(GObject go)
-		{
-			if (go == null)
-				return;
+            GObject = go;
 
-			GObject = go;
+            if (string.IsNullOrWhiteSpace(this.Name))
+            {
+                this.Name = this.Id.ToString();
+            }
 
-			if (string.IsNullOrWhiteSpace(this.Name))
-			{
-				this.Name = this.Id.ToString();
-			}
+            self = (GButton)go;
+            GObjectHelper.Add(self, this);
+        }
 
-			self = (GButton)go;
-			GObjectHelper.Add(self, this);
-		}
+        public override void Dispose()
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
 
-		public override void Dispose()
-		{
-			if (IsDisposed)
-			{
-				return;
-			}
+            base.Dispose();
 
-			base.Dispose();
-
-			GObjectHelper.Remove(self);
-			self = null;
-		}
-	}
+            GObjectHelper.Remove(self);
+            self = null;
+        }
+    }
 }
