@@ -269,8 +269,17 @@ namespace ET
                 // The counter record loads asynchronously, so a sync call made before it arrives
                 // finds GameNumLC still null.
                 self.InitNumLC().Coroutine();
-                // the run's play time in seconds, counted while a map is played (not on the login page, the doors or a failed run), pushed to the win-time rank when the run is won
-                DOTween.To(() => 0, x => { }, 1, 1f).SetLoops(-1).OnStepComplete(() => { var r = GameRecordComponent.Instance.GameRecord; if (r.MapProgress.mapId != -1 && !r.MapProgress.isFail && self.MainPanel.m_MainProcessCtrl.selectedIndex == 2) r.GameTime++; });
+                // The run's play time in seconds is counted while a map is played (not on the login
+                // page, at the doors or in a failed run) and is pushed to the win-time rank when the
+                // run is won.
+                DOTween.To(() => 0, x => { }, 1, 1f).SetLoops(-1).OnStepComplete(() =>
+                {
+                    var r = GameRecordComponent.Instance.GameRecord;
+                    if (r.MapProgress.mapId != -1 && !r.MapProgress.isFail && self.MainPanel.m_MainProcessCtrl.selectedIndex == 2)
+                    {
+                        r.GameTime++;
+                    }
+                });
             }
         }
         public class DestroySystem : DestroyBeforeSystem<WJSSGameComponent>
