@@ -7,11 +7,9 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit; the host ends its frame loop when it is set.</summary>
         public static bool QuitRequested;
 
-        /// <summary>One frame of deltaTime seconds: advances Time and the clocks of the stand-ins (DOTween).</summary>
+        /// <summary>One frame of deltaTime seconds: advances the clocks of the stand-ins (DOTween).</summary>
         public static void Tick(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
             DG.Tweening.DOTween.Tick(deltaTime);
         }
     }
