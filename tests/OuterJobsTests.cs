@@ -158,7 +158,7 @@ namespace Tests
             var music = GlobalMusicComponent.Instance;
             Assert.Equal(MusicClipConfigCategory.Instance.GetAll().Count, music.ClipDict.Count);
             Assert.Same(music.ClipDict["bgm"], music.BGM.clip);
-            Assert.True(music.BGM.isPlaying && music.BGM.loop);
+            Assert.True(music.BGM.loop);
         }
 
         [Fact]

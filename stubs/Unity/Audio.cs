@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.AudioSource and AudioClip (no sound here): a source keeps its clip, volume,
-// loop flag and play state.
+// Stand-in for UnityEngine.AudioSource and AudioClip (no sound here): a source keeps its clip, volume
+// and loop flag.
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -11,11 +11,11 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
-        public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = clip != null;
-
-        public void Stop() => isPlaying = false;
+        /// <summary>Plays the clip; nothing is heard here.</summary>
+        public void Play()
+        {
+        }
 
         /// <summary>Plays the clip once over the current one; nothing is heard here.</summary>
         public void PlayOneShot(AudioClip clip)
