@@ -18,7 +18,6 @@ namespace UnityEngine.Rendering.Universal
 {
     public enum CameraRenderType
     {
-        Base,
         Overlay,
     }
 

@@ -21,7 +21,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
     }
 
     /// <summary>Only named by a using alias in the game.</summary>
