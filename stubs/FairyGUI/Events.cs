@@ -24,7 +24,6 @@ namespace FairyGUI
         /// <summary>Replaces every handler with this one.</summary>
         public void Set(EventCallback0 callback) => _handlers = _ => callback();
         public void Set(EventCallback1 callback) => _handlers = c => callback(c);
-        public void Add(EventCallback0 callback) => _handlers += _ => callback();
         public void Add(EventCallback1 callback) => _handlers += c => callback(c);
         public void Clear() => _handlers = null;
 
@@ -39,8 +38,8 @@ namespace FairyGUI
     {
         public static readonly DragDropManager inst = new DragDropManager();
 
-        public bool dragging { get; private set; }
-        public object sourceData { get; private set; }
+        private bool dragging;
+        private object sourceData;
 
         public void StartDrag(GObject source, string icon, object sourceData, int touchPointID)
         {
