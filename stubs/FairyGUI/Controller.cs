@@ -6,13 +6,11 @@ namespace FairyGUI
     public class Controller
     {
         public string name;
-        public int pageCount;
         public int selectedIndex;
 
-        public Controller(string name, int pageCount)
+        public Controller(string name)
         {
             this.name = name;
-            this.pageCount = pageCount;
         }
     }
 

@@ -87,7 +87,7 @@ namespace FairyGUI
                 switch (w[0])
                 {
                     case "ctrl":
-                        com.controllers.Add(new Controller(w[1], int.Parse(w[2])) { selectedIndex = w.Length > 3 ? int.Parse(w[3]) : 0 });
+                        com.controllers.Add(new Controller(w[1]) { selectedIndex = w.Length > 3 ? int.Parse(w[3]) : 0 });
                         break;
                     case "gear":
                         com.GetChild(w[1]).gears.Add((com.GetController(w[2]), Array.ConvertAll(w[3].Split(','), int.Parse)));
