@@ -19,7 +19,7 @@ namespace FairyGUI
         public bool touchable = true;
         public bool draggable;
         public int sortingOrder;
-        public float x, y, z, width, height;
+        public float x, y, z;
         public bool isDisposed { get; private set; }
 
         private string _text = string.Empty;
@@ -43,8 +43,6 @@ namespace FairyGUI
 
         public void MakeFullScreen()
         {
-            width = GRoot.inst.width;
-            height = GRoot.inst.height;
         }
 
         /// <summary>A user's click: onClick, then the list's onClickItem when the object is a list item.</summary>

@@ -12,8 +12,6 @@ namespace FairyGUI
         private GRoot()
         {
             name = "GRoot";
-            width = 1080;
-            height = 1920;
         }
 
         /// <summary>The object at path: child names joined by '/', from the root; a number stands for the
