@@ -43,6 +43,7 @@ namespace FairyGUI
         public GButton asButton => this as GButton;
         public GTextField asTextField => this as GTextField;
 
+        /// <summary>Nothing to size: there is no screen here.</summary>
         public void MakeFullScreen()
         {
         }
