@@ -73,17 +73,12 @@ namespace FairyGUI
     public class GComboBox : GComponent
     {
         private string _title = string.Empty;
-        private int _selectedIndex = -1;
 
         /// <summary>The drop-down's items (from the layout).</summary>
         public string[] items = new string[0];
 
-        /// <summary>The selected item, shown as the title.</summary>
-        public int selectedIndex
-        {
-            get => _selectedIndex;
-            set { _selectedIndex = value; title = items[value]; }
-        }
+        /// <summary>Selects an item: it is shown as the title.</summary>
+        public int selectedIndex { set => title = items[value]; }
 
         public string title
         {
