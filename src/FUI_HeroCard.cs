@@ -122,11 +122,10 @@ namespace ET
 			m_button = null;
 			m_n0 = null;
 			m_LevelText = null;
-			// Both nested bars are disposed; a null bar left by an early return in Awake throws
-			// here.
-			m_Blood.Dispose();
+			// Both nested bars are disposed; a bar is null after an early return in Awake.
+			m_Blood?.Dispose();
 			m_Blood = null;
-			m_ExpProgress.Dispose();
+			m_ExpProgress?.Dispose();
 			m_ExpProgress = null;
 			m_LeftWeaponList = null;
 			m_RightWeaponList = null;

@@ -12,7 +12,7 @@ namespace ET
         /// </summary>
         public static void InitSignIn(this FUI_MainPanelComponent self)
         {
-            var first = DateTime.ParseExact(GameRecordComponent.Instance.GlobalRecord.FirstSignInDay, "yyyy-MM-dd hh:mm:ss", CultureInfo.InvariantCulture);
+            var first = DateTime.ParseExact(GameRecordComponent.Instance.GlobalRecord.FirstSignInDay, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             self.TodayPrizeNum = (DateTime.Now.Date - first.Date).Days;
             if (self.TodayPrizeNum >= SignInPrizeConfigCategory.Instance.GetAll().Count)
             {

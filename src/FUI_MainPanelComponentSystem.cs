@@ -33,9 +33,7 @@ namespace ET
         public static void ResetSignInCache(this FUI_MainPanelComponent self)
         {
             self.TodayPrizeNum = 0;
-            // The "hh" format is a 12-hour clock, so a morning time and an evening time read alike
-            // in this string.
-            GameRecordComponent.Instance.GlobalRecord.FirstSignInDay = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            GameRecordComponent.Instance.GlobalRecord.FirstSignInDay = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             GameRecordComponent.Instance.GlobalRecord.SignInPrizeId.Clear();
             GameRecordComponent.Instance.GlobalRecord.ADSignInPrizeId.Clear();
             GameRecordComponent.Instance.SaveGlobalRecord();
@@ -47,9 +45,9 @@ namespace ET
         /// </summary>
         public static void OpenSignInCom(this FUI_MainPanelComponent self)
         {
-            // Clears items left from an earlier opening, so calling this twice does not double the
-            // list.
-            self.mainPanel.m_SignInCom.m_PrizeList.RemoveChildrenToPool();
+            // Closes an earlier opening (items back to the pool, prize entities disposed), so
+            // calling this twice does not double the list.
+            self.CloseSignInCom();
             var prizeAll = SignInPrizeConfigCategory.Instance.GetAll();
 
             for (var i = 1001; i <= 1000 + prizeAll.Count; i++)

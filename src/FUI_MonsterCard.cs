@@ -173,8 +173,8 @@ namespace ET
             this.m_icon = null;
             this.m_title = null;
             // m_Blood is disposed explicitly because it is not owned as a child of this card. It
-            // is null, and this line throws, if Awake returned early.
-            this.m_Blood.Dispose();
+            // is null if Awake returned early.
+            this.m_Blood?.Dispose();
             this.m_Blood = null;
             this.m_DeadTip = null;
             this.m_MatDesc = null;

@@ -78,7 +78,7 @@ namespace ET
                 GlobalRecord = new GlobalLocalRecord();
                 // A new player starts with full credit, the full daily ad count and empty sign-in
                 // lists.
-                GlobalRecord.FirstSignInDay = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                GlobalRecord.FirstSignInDay = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 GlobalRecord.CreditLine = common.MaxCreditLine;
                 GlobalRecord.SignInPrizeId = new List<int>();
                 GlobalRecord.ADSignInPrizeId = new List<int>();

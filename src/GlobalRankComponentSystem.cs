@@ -79,8 +79,6 @@ namespace ET
 
         public static async ETTask GetWinTimeRankResult(this GlobalRankComponent self)
         {
-            // The list is cleared before the await, so it stays empty until results arrive.
-            self.rankCom.m_RankList.RemoveChildrenToPool();
             LCLeaderboard leaderboard = LCLeaderboard.CreateWithoutData("WinTimeRank", "_User");
             // Version -1, skip 0 and limit 20 fetch the top 20 entries; only username and nickname
             // are requested for each user.
@@ -90,7 +88,11 @@ namespace ET
             List<string> selectKeys = new List<string>();
             selectKeys.Add("username");
             selectKeys.Add("nickname");
-            foreach (LCRanking ranking in await leaderboard.GetResults(version, skip, limit, selectKeys, null, null))
+            IEnumerable<LCRanking> results = await leaderboard.GetResults(version, skip, limit, selectKeys, null, null);
+            // The list is cleared only once the results arrive, so the rows of a fetch that ran
+            // at the same time are not kept beside them.
+            self.rankCom.m_RankList.RemoveChildrenToPool();
+            foreach (LCRanking ranking in results)
             {
                 int seconds = (int)ranking.Value;
                 int rank = ranking.Rank;
@@ -108,7 +110,6 @@ namespace ET
 
         public static async ETTask GetKillRankResult(this GlobalRankComponent self)
         {
-            self.rankCom.m_RankList.RemoveChildrenToPool();
             LCLeaderboard leaderboard = LCLeaderboard.CreateWithoutData("KillRank", "_User");
             int version = -1;
             int skip = 0;
@@ -116,7 +117,9 @@ namespace ET
             List<string> selectKeys = new List<string>();
             selectKeys.Add("username");
             selectKeys.Add("nickname");
-            foreach (LCRanking ranking in await leaderboard.GetResults(version, skip, limit, selectKeys, null, null))
+            IEnumerable<LCRanking> results = await leaderboard.GetResults(version, skip, limit, selectKeys, null, null);
+            self.rankCom.m_RankList.RemoveChildrenToPool();
+            foreach (LCRanking ranking in results)
             {
                 int rank = ranking.Rank;
                 string nickname = ranking.User["nickname"].ToString();

@@ -15,10 +15,9 @@ namespace ET
 			int addDamage = 0;
 			for (int i = 1; i <= 2; i++)
 			{
-				// count drops by 1 and then by 2, so the entries read are the last one and the
-				// fourth from last, not the last two.
-				count -= i;
-				// With fewer than four strikes only the last one is counted.
+				// count drops by 1 each time, so the entries read are the last two.
+				count--;
+				// With a single strike only the last one is counted.
 				if (count < 0)
 				{
 					break;

@@ -13,8 +13,8 @@ namespace ET
 				}
 			}
 
-			// Stored as Count-1, so the newest entry is scanned again on the next call.
-			self.LastAddIndex = WJSSBattleInfoComponent.Instance.ChuZhaoList.Count - 1;
+			// Stored as Count, so the next call scans only the strikes added since.
+			self.LastAddIndex = WJSSBattleInfoComponent.Instance.ChuZhaoList.Count;
 
 			// Every 12 layers gives one multiple of WuXing plus GenGu, and the remainder carries
 			// over.

@@ -78,9 +78,9 @@ namespace ET
                 // than the number of maps cleared in a run.
                 GameRecordComponent.Instance.GameRecord.MapCount++;
                 map = GameRecordComponent.Instance.GameRecord.MapList[level];
-                // Once two levels of this stage have been played and it is not the last stage, the
+                // Once a level of this stage has been played and it is not the last stage, the
                 // stage is closed and the next stage's doors are offered.
-                if (map.LevelHistory.Count>=2 && level<3)
+                if (map.LevelHistory.Count>=1 && level<3)
                 {
                     map.isOver = true;
                     level ++;
@@ -485,14 +485,14 @@ namespace ET
         {
             List<RowData> rows =  self.GenMiShiRows();
             int addNum = 0;
-            // Only the rows 1 and 2 that are empty are filled straight away, from the first MiShi
-            // row. Each filled row is counted so that RowNodeIndex can skip the rows already
+            // Only the rows 1 and 2 that are empty are filled straight away, from the MiShi rows in
+            // order. Each filled row is counted so that RowNodeIndex can skip the rows already
             // shown.
             for(int i = 1;i<3;i++)
             {
                 if (self.CurrentCardArr[i *3] == null)
                 {
-                    RowData row = rows[0];
+                    RowData row = rows[addNum];
                     for(int colum = 0;colum<3;colum ++)
                     {
                         CardData data = new CardData();

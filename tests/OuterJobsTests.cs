@@ -210,8 +210,10 @@ namespace Tests
         {
             Start();
             Click("SignInBtn");
+            Click("SignInBtn");
             Assert.Equal(1, Page("SignInCtrl"));
             Assert.Equal(SignInPrizeConfigCategory.Instance.GetAll().Count, ((GList)At("SignInCom/PrizeList")).numChildren);
+            Assert.Equal(SignInPrizeConfigCategory.Instance.GetAll().Count, FUI_MainPanelComponent.Instance.XBCQPrizeList.Count);
             Assert.Equal(1, ((GButton)At("SignInCom/PrizeList/1/NormalBtn")).GetController("GetStateCtrl").selectedIndex);
             var today = (GButton)At("SignInCom/PrizeList/0/NormalBtn");
             Assert.Equal(0, today.GetController("GetStateCtrl").selectedIndex);
@@ -233,13 +235,13 @@ namespace Tests
             Start();
             var record = GameRecordComponent.Instance.GlobalRecord;
             var panel = FUI_MainPanelComponent.Instance;
-            record.FirstSignInDay = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd hh:mm:ss");
+            record.FirstSignInDay = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss");
             panel.InitSignIn();
             Click("SignInBtn");
             Assert.Equal(0, ((GButton)At("SignInCom/PrizeList/2/ADBtn")).GetController("GetStateCtrl").selectedIndex);
             Assert.Equal(1, ((GButton)At("SignInCom/PrizeList/3/ADBtn")).GetController("GetStateCtrl").selectedIndex);
             record.SignInPrizeId.Add(1001);
-            record.FirstSignInDay = DateTime.Now.AddDays(-SignInPrizeConfigCategory.Instance.GetAll().Count).ToString("yyyy-MM-dd hh:mm:ss");
+            record.FirstSignInDay = DateTime.Now.AddDays(-SignInPrizeConfigCategory.Instance.GetAll().Count).ToString("yyyy-MM-dd HH:mm:ss");
             panel.InitSignIn();
             Assert.Empty(record.SignInPrizeId);
             Assert.Equal(0, panel.TodayPrizeNum);

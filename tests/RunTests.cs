@@ -180,6 +180,8 @@ namespace Tests
             Assert.True(Panel.m_NeiGongCom.m_PassTip.visible);
             Assert.True(Wave.MoveState);
             Assert.Equal(1, Record.MapCount);
+            // The stage played is closed: the doors on show are the next stage's.
+            Assert.True(Record.MapList[0].isOver);
 
             int[] stageStart = { 1021, 1031, 2001 };
             for (int stage = 1; stage <= 3; stage++)

@@ -39,7 +39,7 @@ namespace Tests
         [InlineData(4016, 1005, 1001, new[] { 63, 25 })] // PXJF: GenGu x0.75 on a type-2 weapon
         [InlineData(4020, 1005, 1001, new[] { 76, 25 })] // TJJ: the higher of WuXing and GenGu on a type-2 weapon
         [InlineData(4022, 1001, 1001, new[] { 50, 25 })] // TWFX: +100%
-        [InlineData(4015, 1001, 1001, new[] { 25, 25, 50 })] // LYZ: the last strike and the one three back
+        [InlineData(4015, 1001, 1001, new[] { 25, 25, 75 })] // LYZ: the last two strikes
         [InlineData(4004, 1001, 1001, new[] { 100, 25, 25 })] // DLJGZ: +300% while its strike leads
         [InlineData(4029, 1001, 1001, new[] { 55, 25 })] // YYZ: WuXing x3 from a type-0 weapon, for its strike
         [InlineData(4028, 1003, 1004, new[] { 93, 32 })] // YYGF: GenGu x1.3 when both hands are type 1, for its strike

@@ -53,6 +53,8 @@ namespace Beat_The_Speed
 
         protected override void LoadContent()
         {
+            // A restart runs this again, so the batch of the run before is released first.
+            spriteBatch?.Dispose();
             spriteBatch = new SpriteBatch(GraphicsDevice);
 
             //This part loads all the cars from 14 files into a list

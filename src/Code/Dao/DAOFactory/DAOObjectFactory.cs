@@ -72,6 +72,7 @@ namespace Code.Dao.DAOFactory
                         {
                             StreamReader reader = new StreamReader(config);
                             string txt = reader.ReadToEnd();
+                            reader.Close();
                             Encoding encoding = Encoding.UTF8;
                             IResource configXMLRes = new StringResource(txt, encoding);
                             factory = new XmlObjectFactory(configXMLRes);

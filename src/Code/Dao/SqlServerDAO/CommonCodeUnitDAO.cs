@@ -43,7 +43,7 @@ namespace Code.Dao.SqlServerDAO
 			cmdParms.AddParameter(para);
 			para= new SqlParameter("@in_UnitKind", DbType.AnsiString);
 			para.Direction = ParameterDirection.Input;
-			para.Value = (model.UnitKind);
+            para.Value = model.UnitKind == null ? DBNull.Value : (object)model.UnitKind;
 			cmdParms.AddParameter(para);
 			para= new SqlParameter("@in_StaticValue", DbType.AnsiString);
 			para.Direction = ParameterDirection.Input;
@@ -139,7 +139,7 @@ namespace Code.Dao.SqlServerDAO
 			cmdParms.AddParameter(para);
 			para= new SqlParameter("@in_UnitKind", DbType.AnsiString);
 			para.Direction = ParameterDirection.Input;
-			para.Value = (model.UnitKind);
+            para.Value = model.UnitKind == null ? DBNull.Value : (object)model.UnitKind;
 			cmdParms.AddParameter(para);
 			para= new SqlParameter("@in_StaticValue", DbType.AnsiString);
 			para.Direction = ParameterDirection.Input;
@@ -288,7 +288,7 @@ namespace Code.Dao.SqlServerDAO
             cmdParms = new DbParameters(this.AdoTemplate.DbProvider);
 
             //查询条件，获取参数
-            Regex reg = new Regex(@"@([^ ]*)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            Regex reg = new Regex(@"@(\w+)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
             MatchCollection mc = reg.Matches(whereString);
             for (int i = 0; i < mc.Count; i++)
             {
@@ -327,9 +327,10 @@ namespace Code.Dao.SqlServerDAO
 		/// </summary>
 		public int Add(Code.Model.CommonCodeUnit model)
 		{           
-			string sql = "";           
-            sql = PrepareAddCommand(model);
-            object obj= AdoTemplate.ExecuteScalar(CommandType.Text, sql.ToString());
+            StringBuilder strSql;
+            IDbParameters cmdParms;
+            PrepareAddCommand(model, out strSql, out cmdParms);
+            object obj= AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
             if (obj == DBNull.Value)
                 return 0;
             else
