@@ -5,11 +5,11 @@ namespace ET
     {
         public static void Excute(this HBZQLogicComponent self)
         {
-            long heroHp = WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.HP];
-            long heroMaxHp = WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.MaxHP];
+            long faceHp = WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.HP];
+            long faceMaxHp = WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.MaxHP];
             // Both HP ratios use whole percentages. A MaxHP of zero on either card would divide by
             // zero.
-            long heroPct = heroHp * 100 / heroMaxHp;
+            long facePct = faceHp * 100 / faceMaxHp;
             long myHp = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.HP];
             long myMaxHp=WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.MaxHP];
             long myWuXing = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing];
@@ -17,11 +17,9 @@ namespace ET
             long myPct = myHp * 100 / myMaxHp;
             // This runs only when the face card has a higher HP ratio than the hero. The face card
             // then takes damage type 1 equal to 15% of its current HP, for example 15 from 100.
-            if (heroPct > myPct)
+            if (facePct > myPct)
             {
-                //recover
-                //hero 
-                int recover= (int) heroHp * 15 / 100;
+                int recover= (int) faceHp * 15 / 100;
                 
                 AttackDataRequest request=new AttackDataRequest();
                 request.from=WJSSHeroCardComponent.Instance.CardEntity;
@@ -32,7 +30,6 @@ namespace ET
                 AttackDataResponse res = WJSSBattleDamageCalComponentSystem.TakeDamage(request.to.GetComponent<WJSSBattleDamageCalComponent>(), request);
                 request.to.mainWaveLogic.ShowDamageTip(res);
                 
-                //my
                 long hp = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.HP];
                 // Base HP is set to the hero's current HP plus the same amount plus WuXing. For
                 // example, HP 60, 15 taken, and WuXing 10 gives 85.
