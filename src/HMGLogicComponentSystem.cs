@@ -7,9 +7,9 @@ namespace ET
 		/// </summary>
 		public static void Excute(this HMGLogicComponent self)
 		{
-			long genguAdd = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase];
+			long genguBase = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase];
 			// Adds a flat 30 to GenGuBase each time this runs, so repeated runs stack.
-			WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase] = genguAdd + 30;
+			WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGuBase] = genguBase + 30;
 		}
  		
 		public class AwakeSystem : AwakeSystem<HMGLogicComponent>

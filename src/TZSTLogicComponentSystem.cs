@@ -17,11 +17,11 @@ namespace ET
 				// Base damage is 30% of GenGu, e.g. GenGu 40 gives 12.
 				request.Damage = (int)WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu] * 3 / 10;
 
-				int dmage = WJSSBattleInfoComponentSystem.GetDamageAddNum(WJSSBattleInfoComponent.Instance);
-				int dmagepct = WJSSBattleInfoComponentSystem.GetDamagePctNum(WJSSBattleInfoComponent.Instance);
+				int damageAdd = WJSSBattleInfoComponentSystem.GetDamageAddNum(WJSSBattleInfoComponent.Instance);
+				int damagePct = WJSSBattleInfoComponentSystem.GetDamagePctNum(WJSSBattleInfoComponent.Instance);
 				// The flat bonus is added first, then the percent is applied, e.g.
 				// (12+3)*(100+20)/100 = 18.
-				request.Damage = (request.Damage + dmage) * (100 + dmagepct) / 100;
+				request.Damage = (request.Damage + damageAdd) * (100 + damagePct) / 100;
 				int start = 0;
 			    int end = 1;
 			    // The tween is only a delay: three 0.2 s loops, about 0.6 s, before damage lands.
