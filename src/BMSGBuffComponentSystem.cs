@@ -25,10 +25,10 @@ namespace ET
             {
                 return 0;
             }
-            int tmp = (int)WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 12 / 10 + self.DamageLeft;
+            int damageAdd = (int)WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 12 / 10 + self.DamageLeft;
             self.DamageLeft = 0;
             WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
-            return tmp;
+            return damageAdd;
         }
         
         public static int CastAddDamageFunc(this BMSGBuffComponent self,WJSSEquipConfig equip)
@@ -37,10 +37,10 @@ namespace ET
             {
                 return 0;
             }
-            int tmp = (int)WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 12 / 10 + self.DamageLeft;
+            int damageAdd = (int)WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 12 / 10 + self.DamageLeft;
             self.DamageLeft = 0;
             WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
-            return tmp;
+            return damageAdd;
         }
 
         public class AwakeSystem : AwakeSystem<BMSGBuffComponent>

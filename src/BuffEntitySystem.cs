@@ -17,10 +17,10 @@ namespace ET
                 self.from = self.GetParent<WJSSSkillEntity>();
                 // Swaps "Logic" for "Buff" everywhere in the name, e.g. "YYZLogicComponent"
                 // becomes "YYZBuffComponent".
-                var logicName = self.from.skill.SkillLogicCom.Replace("Logic", "Buff");
+                var buffName = self.from.skill.SkillLogicCom.Replace("Logic", "Buff");
                 // The type is looked up by full name in the ET namespace; a missing buff class
                 // yields no type, and AddComponent then fails.
-                var type = Game.EventSystem.GetType("ET." + logicName);
+                var type = Game.EventSystem.GetType("ET." + buffName);
                 self.AddComponent(type);
             }
         }

@@ -20,26 +20,26 @@ namespace ET
         {
             // A normal hit adds a fifth of GenGu and a fifth of the merged damage. A cast adds a
             // tenth of each. Both count toward the eight uses, after which the buff is removed.
-            int right = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu]/5;
-            int merge =self.DamageMerge / 5;
+            int genguAdd = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu]/5;
+            int mergeAdd =self.DamageMerge / 5;
             self.CastCount++;
             if (self.CastCount>=8)
             {
                 WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
             }
-            return right+merge;
+            return genguAdd+mergeAdd;
         }
         
         public static int CastAddDamageFunc(this DZXYBuffComponent self,WJSSEquipConfig equip)
         {
-            int right = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu]/10;
-            int merge =self.DamageMerge / 10;
+            int genguAdd = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu]/10;
+            int mergeAdd =self.DamageMerge / 10;
             self.CastCount++;
             if (self.CastCount>=8)
             {
                 WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
             }
-            return right+merge;
+            return genguAdd+mergeAdd;
         }
 
         public class AwakeSystem : AwakeSystem<DZXYBuffComponent>

@@ -7,13 +7,13 @@ namespace ET
 		/// </summary>
 		public static int AddDamageFunc(this JDJSBuffComponent self)
 		{
-			int val = 0;
+			int damageAdd = 0;
 			if (WJSSHeroCardComponentSystem.GetNextWeapon(WJSSHeroCardComponent.Instance).isLeft)
 			{
 				// 65% of WuXing, truncated, e.g. WuXing 20 gives 20*65/100 = 13.
-				val = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 65 / 100;
+				damageAdd = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing] * 65 / 100;
 			}
-			return val;
+			return damageAdd;
 		}
 
 		

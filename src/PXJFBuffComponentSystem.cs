@@ -7,15 +7,15 @@ namespace ET
 		/// </summary>
 		public static int AddDamageFunc(this PXJFBuffComponent self)
 		{
-			int val = 0;
+			int damageAdd = 0;
 
 			if (WJSSHeroCardComponentSystem.GetNextWeapon(WJSSHeroCardComponent.Instance).equipConfig.EquipType == 2)
 			{
 				// 75% of GenGu, truncated, e.g. GenGu 30 gives 22.
-				val = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu] * 75 / 100;
+				damageAdd = (int) WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.GenGu] * 75 / 100;
 			}
 
-			return val;
+			return damageAdd;
 		}
 
 
