@@ -24,11 +24,10 @@ namespace ET
             self.AddCount++;
             if(self.AddCount > 3)
             {
-                var buff = self.buff;
                 // Removal is only queued here, and the buff is disposed at the end of the current
                 // ChuZhao. The dictionary is being enumerated by the caller, so it must not be
                 // removed directly.
-                WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,buff);
+                WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
             }
             return request;
         }

@@ -46,8 +46,7 @@ namespace ET
         /// </summary>
         public static  void ChuZhaoEnd(this YYGFBuffComponent self,ChuZhaoInfoEntity info)
         {
-            var buff = self.buff;
-            WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,buff);
+            WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
         }
         
         public class AwakeSystem : AwakeSystem<YYGFBuffComponent>

@@ -24,8 +24,7 @@ namespace ET
         /// </summary>
         public static  void ChuZhaoEnd(this YYZBuffComponent self,ChuZhaoInfoEntity info)
         {
-            var buff = self.buff;
-            WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,buff);
+            WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance,self.buff);
         }
         
         public class AwakeSystem : AwakeSystem<YYZBuffComponent>

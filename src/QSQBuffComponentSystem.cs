@@ -16,9 +16,7 @@ namespace ET
 			long hp = WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.HP];
 			WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.HPBase] = hp - hpReduce;
 			// Returns 120% of GenGu, e.g. GenGu 25 gives 30.
-			int ggAddVal = (int)WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.GenGu] * 12 / 10;
-			
-			return ggAddVal;
+			return (int)WJSSHeroCardComponent.Instance.faceCard.numCom[NumericType.GenGu] * 12 / 10;
 		}
 
 			

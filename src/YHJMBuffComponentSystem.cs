@@ -10,9 +10,8 @@ namespace ET
 			if (hp * 100 / maxHp < 30)
 			{
 				long wx = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.WuXing];
-				long currentHp = WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.HP];
 				// Heals 120% of WuXing plus the strike's damage, e.g. (20+80)*12/10 = 120.
-				WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.HPBase] = currentHp + (wx + info.Damage) * 12 / 10;
+				WJSSHeroCardComponent.Instance.CardEntity.numCom[NumericType.HPBase] = hp + (wx + info.Damage) * 12 / 10;
 			}
 			// Removed after one strike whether or not it healed.
 			WJSSBattleInfoComponentSystem.RemoveBuff(WJSSBattleInfoComponent.Instance, self.buff);
