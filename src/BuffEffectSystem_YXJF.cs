@@ -19,8 +19,8 @@ namespace ET
             { 
                 request.Damage = min;
             }
-            // Refresh sets AddCount to 1, so the buff absorbs three hits after each refresh and
-            // queues itself for removal on the fourth.
+            // Refresh sets AddCount to 1, so after a refresh the third hit queues the buff for
+            // removal (the fourth on a buff that was never refreshed).
             self.AddCount++;
             if(self.AddCount > 3)
             {

@@ -7,7 +7,7 @@ namespace ET
     {
         public static void Excute(this DZXYLogicComponent self)
         {
-            // Like the other logics, this only creates the buff from its skill.
+            // This only creates the buff from its skill.
             WJSSSkillEntitySystem.GenBuff(self.skill);
         }
 

@@ -49,7 +49,6 @@ namespace ET
 		{
 			public override void Destroy(WJGZBuffComponent self)
 			{
-				// Reset so a reused component starts from zero.
 				self.LastAddIndex = 0;
 				self.layer = 0;
 			}

@@ -102,7 +102,8 @@ namespace ET
             self.card.m_KBPrizeCtrl.selectedIndex = 0;
             WJSSCardPoolComponentSystem.RecycleCard(WJSSCardPoolComponent.Instance, self.CardEntity);
             WJSSMainWaveComponent.Instance.CurrentCardArr[self.RowIndex * 3 + self.ColumeIndex] = null;
-            // The row becomes -1 after the cell is cleared, which marks the card as off the board.
+            // The row drops by one after the cell is cleared; from the front row that leaves -1,
+            // off the board.
             self.ChangeRow(-1);
             // Callbacks are cleared only after Reset has run above.
             self.CardEntity.mainWaveLogic.Reset = null;

@@ -7,7 +7,6 @@ namespace ET
 		public override void Dispose()
 		{
 			base.Dispose();
-			// AddCount goes back to 0 so a reused instance does not carry over the previous count.
 			AddCount = 0;
 			buff = null;
 		}
