@@ -177,11 +177,11 @@ namespace ET
         {
             // Damage tips come from the list's pool. Stopping before playing restarts the
             // transition on a reused item.
-            var obj = self.card.m_DamageList.AddItemFromPool().asCom;
-            obj.GetChildAt(0).text = "-" + rep.Damage;
-            var tween = obj.GetTransitionAt(0);
-            tween.Stop();
-            tween.Play();
+            var tipItem = self.card.m_DamageList.AddItemFromPool().asCom;
+            tipItem.GetChildAt(0).text = "-" + rep.Damage;
+            var transition = tipItem.GetTransitionAt(0);
+            transition.Stop();
+            transition.Play();
         }
         
         public static void ClearCardData(this WJSSMainWaveCardLogicComponent self)
