@@ -339,34 +339,34 @@ namespace ET
 	{
 		public struct ChangePosition
 		{
-			public UOldnit Unit;
+			public Unit Unit;
 			public UnityEngine.Vector3 OldPos;
 		}
 
 		public struct ChangeRotation
 		{
-			public UOldnit Unit;
+			public Unit Unit;
 		}
 
 		public struct AfterUnitCreate
 		{
-			public UOldnit Unit;
+			public Unit Unit;
 		}
 
 		public struct AnimTrigger
 		{
-			public UOldnit unit;
+			public Unit unit;
 			public string Trigger;
 		}
 
 		public struct MoveStart
 		{
-			public UOldnit Unit;
+			public Unit Unit;
 		}
 
 		public struct MoveStop
 		{
-			public UOldnit Unit;
+			public Unit Unit;
 		}
 
 		public struct EnterMapStart

@@ -93,7 +93,7 @@ namespace ET
     }
 
     // Leftovers of the network and unit layers that only AwakeDestroySystem.cs names.
-    public class UOldnit : Entity { }
+    public class Unit : Entity { }
     public class Session : Entity { }
     public interface IMessage { }
     public class CoroutineLock { }
