@@ -92,7 +92,7 @@ namespace ET
         public struct AppStart { }
     }
 
-    // Leftovers of the network and unit layers that only AwakeDestroySystem.cs names.
+    // Leftovers of the network and unit layers that only Definitions.cs names.
     public class Unit : Entity { }
     public class Session : Entity { }
     public interface IMessage { }
