@@ -60,7 +60,7 @@ namespace ET
         }
 
         /// <summary>True when the cloud store is not to be used: in the editor, or without a TapTap login.</summary>
-        public static bool TapSuccessStatus(TapSDKComponent self)
+        public static bool SkipCloudStore(TapSDKComponent self)
         {
             return TestComponent.Instance.IsPCEditorMode || !self.LoginSuccess;
         }

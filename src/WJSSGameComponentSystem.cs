@@ -100,9 +100,9 @@ namespace ET
 
         public static async ETTask InitNumLC(this WJSSGameComponent self)
         {
-            // Every cloud sync returns early when TapSuccessStatus is true, which means GameNumLC
+            // Every cloud sync returns early when SkipCloudStore is true, which means GameNumLC
             // is never fetched in that state.
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }
@@ -116,7 +116,7 @@ namespace ET
 
         public static void SkillCountSync(this WJSSGameComponent self,int skillId)
         {
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }
@@ -127,7 +127,7 @@ namespace ET
         
         public static void LevelDeadCountSync(this WJSSGameComponent self,int mapId)
         {
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }
@@ -137,7 +137,7 @@ namespace ET
         
         public static void GameDegreeCountSync(this WJSSGameComponent self,int degree)
         {
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }
@@ -146,7 +146,7 @@ namespace ET
 
         public static void BXSPrizeCountSync(this WJSSGameComponent self,int PrizeId)
         {
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }
@@ -155,7 +155,7 @@ namespace ET
 
         public static void WXGGCountSync(this WJSSGameComponent self,int GG,int WX)
         {
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }
@@ -194,7 +194,7 @@ namespace ET
 
         public static async ETTask GameSuccessDataSync(this WJSSGameComponent self)
         {
-            if(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance))
+            if(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance))
             {
                return;
             }

@@ -94,7 +94,7 @@ namespace Tests
             Click("LoginCom/LoginBtn");
             Assert.Equal(2, Page("MainProcessCtrl"));
             Assert.Equal((false, true, true), (At("LoginCom").shown, At("MainWaveCom").shown, At("Hero").shown));
-            Assert.False(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance));
+            Assert.False(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance));
             Stop();
             Start();
             Assert.Equal(2, Page("MainProcessCtrl"));
@@ -299,7 +299,7 @@ namespace Tests
         public void CloudSyncAfterLoginSavesThePlayersRowAndSkipsWithoutLogin()
         {
             Start();
-            Assert.True(TapSDKComponentSystem.TapSuccessStatus(TapSDKComponent.Instance));
+            Assert.True(TapSDKComponentSystem.SkipCloudStore(TapSDKComponent.Instance));
             Click("LoginCom/LoginBtn");
             var row = new LCQuery<LCObject>("GameResRecord").WhereEqualTo("TapId", TapSDKComponent.Instance.currentUser.ObjectId).First().Result;
             Assert.Equal(1, Convert.ToInt32(row["Level"]));
