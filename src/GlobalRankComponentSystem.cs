@@ -61,8 +61,7 @@ namespace ET
 
             Dictionary<string, double> statistics = new Dictionary<string, double>();
             statistics.Add("WinTimeRank", seconds);
-            // The current TapSDK user is cast to LCUser, so that user must be a LeanCloud user.
-            await LCLeaderboard.UpdateStatistics((LCUser)TapSDKComponent.Instance.currentUser, statistics, false);
+            await LCLeaderboard.UpdateStatistics(TapSDKComponent.Instance.currentUser, statistics, false);
         }
 
         public static async ETTask PushKillRankResult(this GlobalRankComponent self, int count)
@@ -74,7 +73,7 @@ namespace ET
 
             Dictionary<string, double> statistics = new Dictionary<string, double>();
             statistics.Add("KillRank", count);
-            await LCLeaderboard.UpdateStatistics((LCUser)TapSDKComponent.Instance.currentUser, statistics, false);
+            await LCLeaderboard.UpdateStatistics(TapSDKComponent.Instance.currentUser, statistics, false);
         }
 
         public static async ETTask GetWinTimeRankResult(this GlobalRankComponent self)
@@ -104,7 +103,7 @@ namespace ET
                 item.GetChild("Time").asTextField.text = TimeHelper.GetPlayTime(seconds);
                 // The IsMe controller is set to 1 for the row whose username matches the logged-in
                 // user.
-                item.GetController("IsMe").selectedIndex = ranking.User.Username == ((LCUser)TapSDKComponent.Instance.currentUser).Username ? 1 : 0;
+                item.GetController("IsMe").selectedIndex = ranking.User.Username == TapSDKComponent.Instance.currentUser.Username ? 1 : 0;
             }
         }
 
@@ -127,7 +126,7 @@ namespace ET
                 item.GetChild("RankIndex").asTextField.text = (rank + 1).ToString();
                 item.GetChild("PlayerName").asTextField.text = nickname;
                 item.GetChild("Kill").asTextField.text = ranking.Value.ToString();
-                item.GetController("IsMe").selectedIndex = ranking.User.Username == ((LCUser)TapSDKComponent.Instance.currentUser).Username ? 1 : 0;
+                item.GetController("IsMe").selectedIndex = ranking.User.Username == TapSDKComponent.Instance.currentUser.Username ? 1 : 0;
             }
         }
 
