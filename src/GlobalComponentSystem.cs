@@ -15,10 +15,10 @@ namespace ET
                 GlobalComponent.Instance = self;
                 self.Global = GameObject.Find("/Global").transform;
                 self.Reporter = GameObject.Find("Reporter");
-                self.Reporter.TryGetComponent(out ReporterGUI temp);
-                if (temp)
+                self.Reporter.TryGetComponent(out ReporterGUI gui);
+                if (gui)
                 {
-                    GameObject.DestroyImmediate(temp);
+                    GameObject.DestroyImmediate(gui);
                 }
                 self.Reporter.GetComponent<Reporter>().numOfCircleToShow = 9999999;
                 self.SetReporterState(false);
@@ -44,11 +44,11 @@ namespace ET
         {
             // Works as a toggle: while the GUI component exists, it is removed and the reporter
             // hidden. Otherwise the reporter is shown and the GUI added.
-            self.Reporter.TryGetComponent(out ReporterGUI temp);
-            if (temp)
+            self.Reporter.TryGetComponent(out ReporterGUI gui);
+            if (gui)
             {
                 self.Reporter.GetComponent<Reporter>().show = false;
-                GameObject.DestroyImmediate(temp);
+                GameObject.DestroyImmediate(gui);
                 self.SetReporterState(false);
             }
             else

@@ -9,8 +9,8 @@ namespace ET
     {
         public static void SelectMat(this GlobalGMComponent self, EventContext context)
         {
-            var b = (GButton)context.data;
-            var matId = (int)b.data;
+            var button = (GButton)context.data;
+            var matId = (int)button.data;
 
             // Rebinds the add button each time a material is picked, so the button always adds the
             // most recently selected material id only; picking again replaces the earlier handler
@@ -31,16 +31,16 @@ namespace ET
 
         public static void SelectEquip(this GlobalGMComponent self, EventContext context)
         {
-            var b = (GButton)context.data;
-            var equipId = (int)b.data;
+            var button = (GButton)context.data;
+            var equipId = (int)button.data;
             // Each click grants exactly one of the selected equipment material.
             WJSSBagComponentSystem.AddEquipMat(WJSSBagComponent.Instance, equipId, 1);
         }
 
         public static void SelectSkill(this GlobalGMComponent self, EventContext context)
         {
-            var b = (GButton)context.data;
-            var skillId = (int)b.data;
+            var button = (GButton)context.data;
+            var skillId = (int)button.data;
             var config = WJSSSkillConfigCategory.Instance.Get(skillId);
             // Skill type 0 goes to AddNeiGong with no count; every other type is added as one
             // ZhaoShi material.
@@ -122,9 +122,9 @@ namespace ET
                     });
                 self.GMCom.m_FullHP.self.onClick.Set(() =>
                 {
-                    var nc = WJSSHeroCardComponent.Instance.CardEntity.numCom;
+                    var numCom = WJSSHeroCardComponent.Instance.CardEntity.numCom;
                     // Restores health by copying MaxHP into HPBase.
-                    nc[NumericType.HPBase] = nc[NumericType.MaxHP];
+                    numCom[NumericType.HPBase] = numCom[NumericType.MaxHP];
                 });
                 self.GMCom.m_AddGG.self.onClick.Set(() =>
                 {

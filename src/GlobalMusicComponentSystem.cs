@@ -39,13 +39,13 @@ namespace ET
         {
             // The clip names must run hurt1..hurtN; a gap or another naming makes the dictionary
             // lookup in PlayOneShot throw.
-            var r = RandomHelper.RandomNumber(1, self.hurtcount);
-            PlayOneShot(self, "hurt" + r);
+            var index = RandomHelper.RandomNumber(1, self.hurtcount);
+            PlayOneShot(self, "hurt" + index);
         }
         public static void PlaySkillRandom(this GlobalMusicComponent self)
         {
-            var r = RandomHelper.RandomNumber(1, self.skillcount);
-            PlayOneShot(self, "skill" + r);
+            var index = RandomHelper.RandomNumber(1, self.skillcount);
+            PlayOneShot(self, "skill" + index);
         }
         public static void PlayOneShot(this GlobalMusicComponent self, string clipName)
         {

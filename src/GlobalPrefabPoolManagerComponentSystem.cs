@@ -18,15 +18,15 @@ namespace ET
                 var config = configRow.Value;
 
                 var prefab = XAssetLoader.LoadAsset<GameObject>(config.PrefabFullPath).transform;
-                var p1 = new PrefabPool(prefab);
-                p1.preloadAmount = config.PreloadAmount;
+                var prefabPool = new PrefabPool(prefab);
+                prefabPool.preloadAmount = config.PreloadAmount;
                 // Despawned instances above CullAbove are destroyed, checked every 30 seconds;
                 // limitInstances false lets spawning exceed the preloaded amount.
-                p1.cullDespawned = true;
-                p1.cullAbove = config.CullAbove;
-                p1.cullDelay = 30;
-                p1.limitInstances = false;
-                self.GameUnitPool.CreatePrefabPool(p1);
+                prefabPool.cullDespawned = true;
+                prefabPool.cullAbove = config.CullAbove;
+                prefabPool.cullDelay = 30;
+                prefabPool.limitInstances = false;
+                self.GameUnitPool.CreatePrefabPool(prefabPool);
             }
         }
 

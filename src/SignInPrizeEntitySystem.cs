@@ -32,8 +32,7 @@ namespace ET
                 }
 		public static void AD_Get(this SignInPrizeEntity self)
 		{
-				CSJADComponent csjADCom = CSJADComponent.Instance;
-				csjADCom.ShowRewardAd(() =>
+				CSJADComponent.Instance.ShowRewardAd(() =>
 				{
 					// The ad reward is recorded only inside the success callback.
 					GameRecordComponent.Instance.GlobalRecord.ADSignInPrizeId.Add(self.config.Id);
@@ -67,15 +66,14 @@ namespace ET
 			// The check reads config.MatIdArr, but the loop walks the IdArr argument, and CountArr
 			// must be at least as long.
 			if (self.config.MatIdArr == null) return string.Empty;
-			System.Collections.Generic.List<string> arr = new System.Collections.Generic.List<string>();
+			System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
 			for (int i = 0; i < IdArr.Length; i++)
 			{
-				string t = WJSSMatConfigCategory.Instance.Get(IdArr[i]).MatName + "x" + CountArr[i];
-				arr.Add(t);
+				parts.Add(WJSSMatConfigCategory.Instance.Get(IdArr[i]).MatName + "x" + CountArr[i]);
 			}
 
 			// Joined with two spaces, for example "AxN  BxM".
-			return string.Join("  ", arr);
+			return string.Join("  ", parts);
 }
 }
 }
