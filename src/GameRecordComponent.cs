@@ -88,8 +88,8 @@ namespace ET
                 SaveGameRecord();
             }
 
-            var json2 = JsonHelper.ToJson(GlobalRecord);
-            File.WriteAllText(ResRecordPath, json2);
+            var globalJson = JsonHelper.ToJson(GlobalRecord);
+            File.WriteAllText(ResRecordPath, globalJson);
         }
 
         /// <summary>
@@ -115,11 +115,11 @@ namespace ET
             
             GameRecord.HeroData.HeroBaseProDict = new Dictionary<int, long>();
             // Each of these hero property keys starts at zero. Adding a key twice would throw.
-            GameRecord.HeroData.HeroBaseProDict.Add(10041, 0);
-            GameRecord.HeroData.HeroBaseProDict.Add(10051, 0);
-            GameRecord.HeroData.HeroBaseProDict.Add(10061, 0);
-            GameRecord.HeroData.HeroBaseProDict.Add(10021, 0);
-            GameRecord.HeroData.HeroBaseProDict.Add(10001, 0);
+            GameRecord.HeroData.HeroBaseProDict.Add((int)NumericType.DamageBase, 0);
+            GameRecord.HeroData.HeroBaseProDict.Add((int)NumericType.WuXingBase, 0);
+            GameRecord.HeroData.HeroBaseProDict.Add((int)NumericType.GenGuBase, 0);
+            GameRecord.HeroData.HeroBaseProDict.Add((int)NumericType.MaxHPBase, 0);
+            GameRecord.HeroData.HeroBaseProDict.Add((int)NumericType.HPBase, 0);
             
             GameRecord.HeroData.LeftEquipList = new List<EquipComboData>();
             GameRecord.HeroData.CastWeaponList = new List<CastEquipData>();
@@ -162,10 +162,10 @@ namespace ET
         /// </summary>
         public void InitRecordDir()
         {
-            var recordFilePath = Application.persistentDataPath + "/Record";
-            if (!Directory.Exists(recordFilePath))
+            var recordDir = Application.persistentDataPath + "/Record";
+            if (!Directory.Exists(recordDir))
             {
-                Directory.CreateDirectory(recordFilePath);
+                Directory.CreateDirectory(recordDir);
             }
 
             if (!File.Exists(CDKeyHistoryPath))
@@ -324,17 +324,17 @@ namespace ET
              }
             var query = new LCQuery<LCObject>("GameResRecord");
             query.WhereEqualTo("TapId", TapSDKComponent.Instance.currentUser.ObjectId);
-            var items = await query.First();
-            if (items == null)
+            var row = await query.First();
+            if (row == null)
             {
-                items = new LCObject("GameResRecord");
+                row = new LCObject("GameResRecord");
             }
 
-            items["TapId"] = TapSDKComponent.Instance.currentUser.ObjectId;
-            items["nickname"] = TapSDKComponent.Instance.currentUser["nickname"];
-            items["Level"] = WJSSHeroCardComponent.Instance.data.Level;
-            items["LeftCount"] = WJSSHeroCardComponent.Instance.data.LeftEquipList.Count;
-            await items.Save();
+            row["TapId"] = TapSDKComponent.Instance.currentUser.ObjectId;
+            row["nickname"] = TapSDKComponent.Instance.currentUser["nickname"];
+            row["Level"] = WJSSHeroCardComponent.Instance.data.Level;
+            row["LeftCount"] = WJSSHeroCardComponent.Instance.data.LeftEquipList.Count;
+            await row.Save();
             await WJSSGameComponent.Instance.GameNumLC.Save();
         }
     }
