@@ -20,8 +20,7 @@ namespace ET
             }
             catch (Exception e)
             {
-                // Any failure during startup is only logged, so the app keeps running without the
-                // game loop hooked in.
+                // Any failure during startup is only logged, and the app keeps running.
                 Log.Error(e);
             }
         }
