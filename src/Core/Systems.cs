@@ -92,8 +92,8 @@ namespace ET
         public struct AppStart { }
     }
 
-    // Leftovers of the network and unit layers that only AwakeDestroySystem.cs names.
-    public class UOldnit : Entity { }
+    // Leftovers of the network and unit layers that only Definitions.cs names.
+    public class Unit : Entity { }
     public class Session : Entity { }
     public interface IMessage { }
     public class CoroutineLock { }
