@@ -65,7 +65,7 @@ namespace ET
 		{
 			// A null object leaves every field unset, and Dispose then passes a null self to
 			// GObjectHelper.Remove.
-			if ((go) == null)
+			if (go == null)
 			{
 				return;
 			}

@@ -72,7 +72,7 @@ namespace ET
 
 		public void Awake(FairyGUI.GObject go)
 		{
-			if ((go) == null)
+			if (go == null)
 			{
 				return;
 			}

@@ -68,7 +68,7 @@ namespace ET
 		public void Awake(FairyGUI.GObject go)
 		{
 			// A null object returns before registration, so nothing is added to GObjectHelper.
-			if ((go) == null)
+			if (go == null)
 			{
 				return;
 			}
