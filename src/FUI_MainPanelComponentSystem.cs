@@ -16,11 +16,11 @@ namespace ET
         /// </summary>
         public static void InitYinsiCom(this FUI_MainPanelComponent self)
         {
-            var obj = self.mainPanel.m_YinsiList.GetChildAt(0);
-            var yinsiCom = FUI_HFYinsiTextCom.Create(self.ZoneScene(), obj);
+            var item = self.mainPanel.m_YinsiList.GetChildAt(0);
+            var yinsiCom = FUI_HFYinsiTextCom.Create(self.ZoneScene(), item);
 
-            var json = Resources.Load<TextAsset>("yinsi").text;
-            yinsiCom.m_n0.text = json;
+            var yinsiText = Resources.Load<TextAsset>("yinsi").text;
+            yinsiCom.m_n0.text = yinsiText;
 
             self.mainPanel.m_YesBtn.self.onClick.Set(() => self.mainPanel.m_YinsiCtrl.selectedIndex = 0);
         }
@@ -52,10 +52,10 @@ namespace ET
 
             for (var i = 1001; i <= 1000 + prizeAll.Count; i++)
             {
-                var obj = self.mainPanel.m_SignInCom.m_PrizeList.AddItemFromPool();
-                var child = self.AddChild<SignInPrizeEntity, GObject, int>(obj, i, false);
+                var item = self.mainPanel.m_SignInCom.m_PrizeList.AddItemFromPool();
+                var prize = self.AddChild<SignInPrizeEntity, GObject, int>(item, i, false);
 
-                self.XBCQPrizeList.Add(child);
+                self.XBCQPrizeList.Add(prize);
             }
 
             self.mainPanel.m_SignInCtrl.selectedIndex = 1;
