@@ -73,7 +73,7 @@ namespace ET
 		
 		public void Awake(GObject go)
 		{
-			// Without an object nothing is bound and Dispose later removes a null key.
+			// Without an object nothing is bound.
 			if(go == null)
                 return;
 			

@@ -71,7 +71,7 @@ namespace ET
         public void Awake(FairyGUI.GObject go)
         {
             // A null object leaves the entity unbound: GObject, self and every child field stay
-            // null, and Dispose would then fail on self.Remove().
+            // null, and Dispose would then fail on the nested buttons.
             if (go == null)
             {
                 return;

@@ -74,7 +74,7 @@ namespace ET
 
         public void Awake(FairyGUI.GObject go)
         {
-            // Without an object nothing is bound, and a later Dispose would hit a null self.
+            // Without an object nothing is bound, and a later Dispose would hit the null pads.
             if(go == null)
             {
                 return;

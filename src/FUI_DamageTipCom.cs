@@ -69,7 +69,7 @@ namespace ET
 
         public void Awake(FairyGUI.GObject go)
         {
-            // Null input leaves the entity unbound; Dispose then fails on self.
+            // Null input leaves the entity unbound.
             if(go == null)
             {
                 return;

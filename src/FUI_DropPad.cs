@@ -68,7 +68,7 @@ namespace ET
 
         public void Awake(FairyGUI.GObject go)
         {
-            // Null input leaves self null, so Dispose would throw.
+            // Null input leaves self and every field null.
             if(go == null)
             {
                 return;

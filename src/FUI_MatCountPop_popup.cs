@@ -3,8 +3,8 @@ using System.Numerics;
 namespace ET
 {
     /// <summary>
-    /// Binds the MatCountPop_popup component of MainPanelPack. No AwakeSystem for it appears here,
-    /// so AddChild must find one elsewhere for Awake to run.
+    /// Binds the MatCountPop_popup component of MainPanelPack. Its AwakeSystem is in
+    /// FUI_MatCountPop_popupAwakeSystem.cs.
     /// </summary>
     public sealed class FUI_MatCountPop_popup : FUI
     {
