@@ -40,7 +40,7 @@ namespace Code.Dao.DAOFactory
                     // parent search below starts at the right place.
                     if (baseDirectory.Substring(baseDirectory.Length - 1, 1) != "\\")
                         baseDirectory = baseDirectory + "\\";
-                    bool flag = true;
+                    bool foundOnDisk = true;
                     // Walks up one directory per pass; for example "C:\a\b\" becomes "C:\a\" and
                     // then "C:\" until the file turns up.
                     while (!File.Exists(baseDirectory + "Eltemex.DocSys.Objects.xml"))
@@ -52,13 +52,13 @@ namespace Code.Dao.DAOFactory
                         // resource is used instead.
                         if (directoryHead < 0)
                         {
-                            flag = false;
+                            foundOnDisk = false;
                             break;
                         }
                         baseDirectory = baseDirectory.Substring(0, directoryHead + 1);
                     }
 
-                    if (flag)
+                    if (foundOnDisk)
                     {
                         IResource configXMLRes = new FileSystemResource(baseDirectory + "Eltemex.DocSys.Objects.xml");
                         factory = new XmlObjectFactory(configXMLRes);
@@ -71,10 +71,9 @@ namespace Code.Dao.DAOFactory
                         if (config != null)
                         {
                             StreamReader reader = new StreamReader(config);
-                            string txt = reader.ReadToEnd();
+                            string xml = reader.ReadToEnd();
                             reader.Close();
-                            Encoding encoding = Encoding.UTF8;
-                            IResource configXMLRes = new StringResource(txt, encoding);
+                            IResource configXMLRes = new StringResource(xml, Encoding.UTF8);
                             factory = new XmlObjectFactory(configXMLRes);
                         }
                     }
@@ -92,7 +91,7 @@ namespace Code.Dao.DAOFactory
 
         public static ICommonDAO CreateCommonDAO()
         {
-            // CommonDAO is built directly and never reads the configuration file.
+            // CommonDAO is built directly, not taken from the XML configuration.
             return (ICommonDAO)ExceptionHandlingAspect.GetProxy(new CommonDAO(), common_method);
         }
         public static ICommonDAO CreateCommonDAO(string tableName)
