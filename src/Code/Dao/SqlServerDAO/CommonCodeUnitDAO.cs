@@ -330,11 +330,11 @@ namespace Code.Dao.SqlServerDAO
             StringBuilder strSql;
             IDbParameters cmdParms;
             PrepareAddCommand(model, out strSql, out cmdParms);
-            object obj= AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
-            if (obj == DBNull.Value)
+            object identity= AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
+            if (identity == DBNull.Value)
                 return 0;
             else
-                return Convert.ToInt32(obj);
+                return Convert.ToInt32(identity);
 		}
 
 		/// <summary>
@@ -575,8 +575,8 @@ namespace Code.Dao.SqlServerDAO
             StringBuilder strSql;
             IDbParameters cmdParms;
             PrepareExistCommand(Id, out strSql, out cmdParms);
-            object obj = base.AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);	
-            return int.Parse(obj.ToString()) > 0;
+            object count = base.AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);	
+            return int.Parse(count.ToString()) > 0;
 		}
 
         /// <summary>
@@ -588,8 +588,8 @@ namespace Code.Dao.SqlServerDAO
             strSql.Append("SELECT count(1) FROM [CommonCodeUnit] ");
             IDbParameters cmdParms;
             PrepareAppendWhereAndOrderCommand(ref strSql, out cmdParms, whereString, null, parms);
-            object obj = base.AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
-            return int.Parse(obj.ToString()) > 0;
+            object count = base.AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
+            return int.Parse(count.ToString()) > 0;
         }
 
 		/// <summary>
@@ -597,8 +597,8 @@ namespace Code.Dao.SqlServerDAO
 		/// </summary>
 		public int GetCount()
 		{			
-			object obj=base.AdoTemplate.ExecuteScalar(CommandType.Text,"SELECT count(1) FROM CommonCodeUnit");
-			return int.Parse(obj.ToString());
+			object count=base.AdoTemplate.ExecuteScalar(CommandType.Text,"SELECT count(1) FROM CommonCodeUnit");
+			return int.Parse(count.ToString());
 		}
 
 		/// <summary>
@@ -610,8 +610,8 @@ namespace Code.Dao.SqlServerDAO
             strSql.Append("SELECT count(1) FROM [CommonCodeUnit] ");
             IDbParameters cmdParms;
             PrepareAppendWhereAndOrderCommand(ref strSql, out cmdParms, whereString, null, parms);
-			object obj = base.AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
-			return int.Parse(obj.ToString());
+			object count = base.AdoTemplate.ExecuteScalar(CommandType.Text, strSql.ToString(), cmdParms);
+			return int.Parse(count.ToString());
 		}
 
 		/// <summary>
@@ -620,8 +620,7 @@ namespace Code.Dao.SqlServerDAO
 		public List<Code.Model.CommonCodeUnit> GetList()
 		{
 			StringBuilder strSql=new StringBuilder("SELECT * FROM [CommonCodeUnit]");
-			List<Code.Model.CommonCodeUnit> list=GetList(base.AdoTemplate.DataTableCreate(CommandType.Text,strSql.ToString()));			
-			return list;
+			return GetList(base.AdoTemplate.DataTableCreate(CommandType.Text,strSql.ToString()));
 		}
 
 		/// <summary>
@@ -632,8 +631,7 @@ namespace Code.Dao.SqlServerDAO
             StringBuilder strSql = new StringBuilder("SELECT * FROM [CommonCodeUnit]");
             IDbParameters cmdParms;
             PrepareAppendWhereAndOrderCommand(ref strSql, out cmdParms, whereString, null, parms);
-            List<Code.Model.CommonCodeUnit> list = GetList(base.AdoTemplate.DataTableCreateWithParams(CommandType.Text, strSql.ToString(), cmdParms));
-            return list;
+            return GetList(base.AdoTemplate.DataTableCreateWithParams(CommandType.Text, strSql.ToString(), cmdParms));
         }
 
 		/// <summary>
