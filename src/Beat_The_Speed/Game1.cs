@@ -19,13 +19,13 @@ namespace Beat_The_Speed
     {
         private GraphicsDeviceManager graphics;
         private SpriteBatch spriteBatch;
-        private Level L1;
+        private Level level;
         private Car player;
         private Texture2D road1, road2;
         private int orgFreq, frequency;
         private bool swap;
         private SpriteFont font;
-        private int score, HS;
+        private int score, highScore;
         private int nextLevel;
 
         public Game1()
@@ -47,7 +47,7 @@ namespace Beat_The_Speed
             score = 0;
             // The high score is read once here, so the shown value only changes on start or
             // restart, even while the file is being overwritten.
-            HS = getHighScore();
+            highScore = getHighScore();
             nextLevel = 2000;
         }
 
@@ -74,15 +74,15 @@ namespace Beat_The_Speed
             carTextures.Add(Content.Load<Texture2D>("13"));
             carTextures.Add(Content.Load<Texture2D>("14"));
             // Traffic starts with a spawn interval of 50 updates and a base speed of 2.
-            L1 = new Level(carTextures, 50, 2);
+            level = new Level(carTextures, 50, 2);
             // The player starts at x 325, which is the middle lane value in Level. Speed 5 is the
             // sideways step per update, and the vertical step is 5 / 2 = 2 in integer math.
             player = new Car(carTextures[0], 325, 600, 5);
 
             //Declaring and loading the backround textures of game
-            var R = new System.Random();
+            var random = new System.Random();
             // Next(1, 6) returns 1 to 5, so this loads a pair such as "R3" and "R33".
-            int roadNumber = R.Next(1, 6);
+            int roadNumber = random.Next(1, 6);
             road1 = Content.Load<Texture2D>("R" + roadNumber);
             road2 = Content.Load<Texture2D>("R" + roadNumber + roadNumber);
 
@@ -102,9 +102,9 @@ namespace Beat_The_Speed
                 Exit();
 
             //The game only goes on while the player has not crashed
-            if (!L1.gameOver && !player.crash)
+            if (!level.gameOver && !player.crash)
             {
-                //Calling the object L1 and perfomring function update to get the game on go
+                //Calling the object level and perfomring function update to get the game on go
                 frequency--;
                 // The countdown runs from orgFreq down to 0, so swap flips every 4 updates and
                 // Draw alternates the two road images to animate the road.
@@ -115,7 +115,7 @@ namespace Beat_The_Speed
                 }
                 
                 player.update(Keyboard.GetState());
-                L1.update(player.x, player.y);
+                level.update(player.x, player.y);
 
                 score += 1;
 
@@ -125,8 +125,8 @@ namespace Beat_The_Speed
                     // This runs every nextLevel updates. At score 2000 the spawn interval drops
                     // from 50 to 45 and the base speed rises from 2 to 3; at 4000 they become 40
                     // and 4.
-                    L1.defaultCountDown -= 5;
-                    L1.carsSpeed += 1;
+                    level.defaultCountDown -= 5;
+                    level.carsSpeed += 1;
                 }
             }
 
@@ -151,11 +151,11 @@ namespace Beat_The_Speed
                 spriteBatch.Draw(road2, new Vector2(0, 0), Color.White);
 
             player.draw(spriteBatch);
-            L1.draw(spriteBatch);
+            level.draw(spriteBatch);
             //The score count
             spriteBatch.DrawString(font, "score : " + score, new Vector2(550, 10), Color.White);
             spriteBatch.DrawString(font, "high score", new Vector2(550, 40), Color.White);
-            spriteBatch.DrawString(font, "" + HS, new Vector2(550, 60), Color.White);
+            spriteBatch.DrawString(font, "" + highScore, new Vector2(550, 60), Color.White);
             //The instructions
             spriteBatch.DrawString(font, "Restart  R ", new Vector2(10, 10), Color.White);
             spriteBatch.DrawString(font, "Quit     Q / ESC ", new Vector2(10, 30), Color.White);
@@ -175,9 +175,9 @@ namespace Beat_The_Speed
         public int getHighScore()
         {
             TextReader tr = new StreamReader("HS.bts");
-            int ch = System.Convert.ToInt32(tr.ReadLine());
+            int storedScore = System.Convert.ToInt32(tr.ReadLine());
             tr.Close();
-            return ch;
+            return storedScore;
         }
 
         public void updateHighScore()
