@@ -10,7 +10,7 @@ namespace Beat_The_Speed
         //Variables needed in this class
         private List<Car> Cars;
         private List<Texture2D> carTextures;
-        private Random R;
+        private Random random;
         int countDown;
 
         public int defaultCountDown { get; set; }
@@ -20,7 +20,7 @@ namespace Beat_The_Speed
         //Constructor defines the above decalred variables
         public Level(List<Texture2D> textures, int countDown, int speed)
         {
-            R = new Random();
+            random = new Random();
             Cars = new List<Car>();                        
             carTextures = textures;
             defaultCountDown = countDown;
@@ -46,32 +46,32 @@ namespace Beat_The_Speed
 
                 //Generating new car every defaultCountDown time
 
-                //defining the direction the car is heading
-                int L1 = 195, L2 = 255, L3 = 325, L4 = 395, L5 = 455;
+                //defining the x values of the five lanes
+                int lane1 = 195, lane2 = 255, lane3 = 325, lane4 = 395, lane5 = 455;
                 // Each of the five lane x values has a 20% chance. NextDouble is always below 1,
-                // so direction is never left at 0.
-                int direction = 0;
-                //generating direction using random class
-                double directionGen = R.NextDouble();
-                if (directionGen < 0.2)
-                    direction = L1;
-                else if (directionGen < 0.4)
-                    direction = L2;
-                else if (directionGen < 0.6)
-                    direction = L3;
-                else if (directionGen < 0.8)
-                    direction = L4;
-                else if (directionGen < 1)
-                    direction = L5;
+                // so laneX is never left at 0.
+                int laneX = 0;
+                //picking a lane using random class
+                double laneRoll = random.NextDouble();
+                if (laneRoll < 0.2)
+                    laneX = lane1;
+                else if (laneRoll < 0.4)
+                    laneX = lane2;
+                else if (laneRoll < 0.6)
+                    laneX = lane3;
+                else if (laneRoll < 0.8)
+                    laneX = lane4;
+                else if (laneRoll < 1)
+                    laneX = lane5;
                 //Generating y position
                 int yPosition = -10;
                 //Generating speed of car
-                int speed = R.Next(2) + carsSpeed;
+                int speed = random.Next(2) + carsSpeed;
                 //Generating the texture or car itself
-                int numberTexture = R.Next(14);
+                int textureIndex = random.Next(14);
 
                 //Finanlly adding a car to the road
-                Cars.Add(new Car(carTextures[numberTexture], direction, yPosition, speed)); 
+                Cars.Add(new Car(carTextures[textureIndex], laneX, yPosition, speed)); 
             }
         }
         public void update(int xPlayer, int yPlayer)
