@@ -111,11 +111,11 @@ namespace DG.Tweening
 
         private static Func<T, T, float, T> Lerp<T>()
         {
-            object f = typeof(T) == typeof(int) ? new Func<int, int, float, int>((a, b, t) => (int)Math.Round(a + (b - a) * t))
+            object lerp = typeof(T) == typeof(int) ? new Func<int, int, float, int>((a, b, t) => (int)Math.Round(a + (b - a) * t))
                 : typeof(T) == typeof(float) ? new Func<float, float, float, float>((a, b, t) => a + (b - a) * t)
                 : typeof(T) == typeof(Vector3) ? new Func<Vector3, Vector3, float, Vector3>(Vector3.Lerp)
                 : new Func<T, T, float, T>((a, b, t) => t < 1f ? a : b);
-            return (Func<T, T, float, T>)f;
+            return (Func<T, T, float, T>)lerp;
         }
 
         /// <summary>Advances every running tween by one frame; tweens started meanwhile begin on the next frame.</summary>
