@@ -45,52 +45,52 @@ namespace ET
         }
         public static int GetDamageAddNum(this WJSSBattleInfoComponent self)
         {
-            int num = 0;
+            int damageAdd = 0;
             foreach(var entry in self.buffDict)
             {
                 if(entry.Value.GetDamageAdd != null)
                 {
-                   num +=  entry.Value.GetDamageAdd();
+                   damageAdd +=  entry.Value.GetDamageAdd();
                 }
             }
-            return num;
+            return damageAdd;
         }
          public static int GetDamagePctNum(this WJSSBattleInfoComponent self)
         {
-            int num = 0;
+            int damagePct = 0;
             foreach(var entry in self.buffDict)
             {
                 if(entry.Value.GetDamagePct != null)
                 {
-                   num +=  entry.Value.GetDamagePct();
+                   damagePct +=  entry.Value.GetDamagePct();
                 }
             }
-            return num;
+            return damagePct;
         }
 
         public static int GetCastDamageAddNum(this WJSSBattleInfoComponent self,WJSSEquipConfig equip)
         {
-            int num = 0;
+            int damageAdd = 0;
             foreach(var entry in self.buffDict)
             {
                 if(entry.Value.CastGetDamageAdd != null)
                 {
-                   num +=  entry.Value.CastGetDamageAdd(equip);
+                   damageAdd +=  entry.Value.CastGetDamageAdd(equip);
                 }
             }
-            return num;
+            return damageAdd;
         }
          public static int GetCastDamagePctNum(this WJSSBattleInfoComponent self,WJSSEquipConfig equip)
         {
-            int num = 0;
+            int damagePct = 0;
             foreach(var entry in self.buffDict)
             {
                 if(entry.Value.CastGetDamagePct != null)
                 {
-                   num +=  entry.Value.CastGetDamagePct(equip);
+                   damagePct +=  entry.Value.CastGetDamagePct(equip);
                 }
             }
-            return num;
+            return damagePct;
         }
 
         public static AttackDataRequest RequestHandle(this WJSSBattleInfoComponent self, AttackDataRequest request)
