@@ -11,7 +11,7 @@ namespace ET
         public static WJSSBattleInfoComponent Instance;
         
         /// <summary>
-        /// 出招列表，出完一个removeat(0)
+        /// The strikes of the current battle in order; emptied when the battle ends.
         /// </summary>
         public List<ChuZhaoInfoEntity> ChuZhaoList;
 
@@ -26,7 +26,7 @@ namespace ET
         /// </summary>
         public List<BuffEntity> RemoveList;
         /// <summary>
-        /// Hooks raised around each attack taken from the head of ChuZhaoList.
+        /// Hooks for the start and end of a strike; nothing sets or raises them.
         /// </summary>
         public Action ChuZhaoStartAction;
         public Action ChuZhaoEndAction;
