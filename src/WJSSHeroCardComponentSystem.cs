@@ -199,7 +199,7 @@ namespace ET
             AttackDataRequest req = new AttackDataRequest();
             req.from = self.CardEntity;
             req.to = self.faceCard;
-            req.DamageType = 0;
+            req.DamageType = DamageType.Normal;
             req.CanCritical = false;
             req.Damage = (int)self.CardEntity.numCom[NumericType.Damage];
 
@@ -285,7 +285,7 @@ namespace ET
             AttackDataRequest req = new AttackDataRequest();
             req.from = self.CardEntity;
             req.to = self.faceCard;
-            req.DamageType = 0;
+            req.DamageType = DamageType.Normal;
             req.CanCritical = false;
             // Unlike AttackOnce, the base is the equip's own damage, not the hero's Damage stat.
             req.Damage = equipConfig.Damage;

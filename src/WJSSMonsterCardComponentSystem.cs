@@ -47,7 +47,7 @@ namespace ET
             AttackDataRequest request=new AttackDataRequest();
             request.from=self.CardEntity;
             request.to=WJSSHeroCardComponent.Instance.CardEntity;
-            request.DamageType=0;
+            request.DamageType=DamageType.Normal;
             request.CanCritical=false;
             // The numeric value is a long and is cut to int here. Values above int range would
             // wrap.
