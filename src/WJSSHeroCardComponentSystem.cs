@@ -71,7 +71,7 @@ namespace ET
                 self.InitNeiGongDict();
                 // The level and NeiGong bonuses raise MaxHP and HP with it, so the saved HP is
                 // set again last.
-                self.CardEntity.numCom.Set(NumericType.HPBase, a.HeroBaseProDict[10001]);
+                self.CardEntity.numCom.Set(NumericType.HPBase, a.HeroBaseProDict[(int)NumericType.HPBase]);
                 for (int i = 0; i < a.LeftEquipList.Count; i++)
                 {
                     self.AddLeftWeapon(a.LeftEquipList[i]);
@@ -1155,11 +1155,11 @@ namespace ET
 
             // These keys must match the ones SaveHeroData writes, so the saved base values line up
             // on reload.
-            self.data.HeroBaseProDict[10061] = self.CardEntity.numCom[NumericType.GenGuBase];
-            self.data.HeroBaseProDict[10051] = self.CardEntity.numCom[NumericType.WuXingBase];
-            self.data.HeroBaseProDict[10041] = self.CardEntity.numCom[NumericType.DamageBase];
-            self.data.HeroBaseProDict[10021] = self.CardEntity.numCom[NumericType.MaxHPBase];
-            self.data.HeroBaseProDict[10001] = self.CardEntity.numCom[NumericType.HPBase];
+            self.data.HeroBaseProDict[(int)NumericType.GenGuBase] = self.CardEntity.numCom[NumericType.GenGuBase];
+            self.data.HeroBaseProDict[(int)NumericType.WuXingBase] = self.CardEntity.numCom[NumericType.WuXingBase];
+            self.data.HeroBaseProDict[(int)NumericType.DamageBase] = self.CardEntity.numCom[NumericType.DamageBase];
+            self.data.HeroBaseProDict[(int)NumericType.MaxHPBase] = self.CardEntity.numCom[NumericType.MaxHPBase];
+            self.data.HeroBaseProDict[(int)NumericType.HPBase] = self.CardEntity.numCom[NumericType.HPBase];
         }
 
         public static void UpdatePropertyData(this WJSSHeroCardComponent self)
@@ -1213,11 +1213,11 @@ namespace ET
             // The lane is committed here. HorizontalMove starts its tween from this saved
             // position.
             self.data.Pos = self.TargetPos;
-            self.data.HeroBaseProDict[10021] = self.CardEntity.numCom[NumericType.MaxHPBase];
-            self.data.HeroBaseProDict[10061] = self.CardEntity.numCom[NumericType.GenGuBase];
-            self.data.HeroBaseProDict[10051] = self.CardEntity.numCom[NumericType.WuXingBase];
-            self.data.HeroBaseProDict[10041] = self.CardEntity.numCom[NumericType.DamageBase];
-            self.data.HeroBaseProDict[10001] = self.CardEntity.numCom[NumericType.HPBase];
+            self.data.HeroBaseProDict[(int)NumericType.MaxHPBase] = self.CardEntity.numCom[NumericType.MaxHPBase];
+            self.data.HeroBaseProDict[(int)NumericType.GenGuBase] = self.CardEntity.numCom[NumericType.GenGuBase];
+            self.data.HeroBaseProDict[(int)NumericType.WuXingBase] = self.CardEntity.numCom[NumericType.WuXingBase];
+            self.data.HeroBaseProDict[(int)NumericType.DamageBase] = self.CardEntity.numCom[NumericType.DamageBase];
+            self.data.HeroBaseProDict[(int)NumericType.HPBase] = self.CardEntity.numCom[NumericType.HPBase];
         }
 
         public static void Reborn(this WJSSHeroCardComponent self)
