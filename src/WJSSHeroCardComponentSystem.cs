@@ -26,7 +26,7 @@ namespace ET
             self.to = new Vector3(CommonValue.HeroRowX[self.TargetPos], self.HeroCard.self.position.y);
             // The tween writes into self.from and copies it to the card position on each update.
             // This moves the card over 0.15 seconds while the game logic below runs at once.
-            self.MoveTween = DOTween.To((DG.Tweening.Core.DOGetter<Vector3>)(() => { return self.from; }), (DG.Tweening.Core.DOSetter<Vector3>)((x) => { self.from = x; }), self.to, 0.15f).OnUpdate(() =>
+            self.MoveTween = DOTween.To(() => { return self.from; }, (x) => { self.from = x; }, self.to, 0.15f).OnUpdate(() =>
             {
                 self.HeroCard.self.position = self.from;
             });
@@ -115,7 +115,7 @@ namespace ET
             // turn, its length comes from the chosen battle speed, and SetLoops(-1) keeps it
             // running until one of the Kill calls below. MonsterTurn starts false, so the hero
             // always strikes first.
-            self.AttackLoopTween = DOTween.To((DG.Tweening.Core.DOGetter<int>)(() => { return start; }), (DG.Tweening.Core.DOSetter<int>)((x) => { start = x; }), end, CommonValue.BattleSpeedArr[GameRecordComponent.Instance.FlagRecord.battleSpeed]).SetLoops(-1).OnStepComplete(() =>
+            self.AttackLoopTween = DOTween.To(() => { return start; }, (x) => { start = x; }, end, CommonValue.BattleSpeedArr[GameRecordComponent.Instance.FlagRecord.battleSpeed]).SetLoops(-1).OnStepComplete(() =>
             {
                 // Both sides check the monster's death first. This catches a kill from a cast
                 // weapon that landed between two turns.
@@ -637,7 +637,7 @@ namespace ET
             FairyGUI.GComponent selectedCom = self.SelectEquipCombo.asCom;
             int comboIndex = (int)self.SelectEquipCombo.data;
             GComponent obj = (GComponent)context.data;
-            var combo = (WJSSEquipComboEntity)self.RightWeaponComList[comboIndex];
+            var combo = self.RightWeaponComList[comboIndex];
             int configId = (int)obj.data;
             if (self.DragType == 0)
             {
@@ -725,8 +725,8 @@ namespace ET
             var item = (GObject)context.data;
             self.SelectEquipCombo = item;
             int comboIndex = (int)item.data;
-            var leftCombo = (WJSSEquipComboEntity)self.LeftWeaponComList[comboIndex];
-            var rightCombo = (WJSSEquipComboEntity)self.RightWeaponComList[comboIndex];
+            var leftCombo = self.LeftWeaponComList[comboIndex];
+            var rightCombo = self.RightWeaponComList[comboIndex];
             string desc = string.Empty;
             if (leftCombo.skill != null)
             {
