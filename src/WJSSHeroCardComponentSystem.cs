@@ -63,19 +63,19 @@ namespace ET
 
         public class AwakeRecordSystem : AwakeSystem<WJSSHeroCardComponent, HeroData>
         {
-            public override void Awake(WJSSHeroCardComponent self, HeroData a)
+            public override void Awake(WJSSHeroCardComponent self, HeroData data)
             {
-                self.InitHeroCard(a);
-                WJSSBlockCardEntitySystem.InitHeroNumByRecord(self.CardEntity, 1001, a);
-                self.SetHeroLevelNum(a.Level + 1000);
+                self.InitHeroCard(data);
+                WJSSBlockCardEntitySystem.InitHeroNumByRecord(self.CardEntity, 1001, data);
+                self.SetHeroLevelNum(data.Level + 1000);
                 self.InitNeiGongDict();
                 // The level and NeiGong bonuses raise MaxHP and HP with it, so the saved HP is
                 // set again last.
-                self.CardEntity.numCom.Set(NumericType.HPBase, a.HeroBaseProDict[(int)NumericType.HPBase]);
-                for (int i = 0; i < a.LeftEquipList.Count; i++)
+                self.CardEntity.numCom.Set(NumericType.HPBase, data.HeroBaseProDict[(int)NumericType.HPBase]);
+                for (int i = 0; i < data.LeftEquipList.Count; i++)
                 {
-                    self.AddLeftWeapon(a.LeftEquipList[i]);
-                    self.AddRightWeapon(a.RightEquipList[i]);
+                    self.AddLeftWeapon(data.LeftEquipList[i]);
+                    self.AddRightWeapon(data.RightEquipList[i]);
                 }
                 self.RefreshCard();
             }
@@ -104,7 +104,7 @@ namespace ET
             self.ResetWeaponInfo();
             int start = 0;
             int end = 1;
-            bool MonsterTurn = false;
+            bool monsterTurn = false;
             WJSSMonsterCardComponent monsterCard = self.faceCard.GetComponent<WJSSMonsterCardComponent>();
             // Throwing weapons only becomes available from GameDegree 2 up.
             if (GameRecordComponent.Instance.GameRecord.GameDegree >= 2)
@@ -113,15 +113,15 @@ namespace ET
             }
             // The 0-to-1 int tween is used only as a repeating timer. Each completed step is one
             // turn, its length comes from the chosen battle speed, and SetLoops(-1) keeps it
-            // running until one of the Kill calls below. MonsterTurn starts false, so the hero
+            // running until one of the Kill calls below. monsterTurn starts false, so the hero
             // always strikes first.
             self.AttackLoopTween = DOTween.To(() => { return start; }, (x) => { start = x; }, end, CommonValue.BattleSpeedArr[GameRecordComponent.Instance.FlagRecord.battleSpeed]).SetLoops(-1).OnStepComplete(() =>
             {
                 // Both sides check the monster's death first. This catches a kill from a cast
                 // weapon that landed between two turns.
-                if (MonsterTurn)
+                if (monsterTurn)
                 {
-                    MonsterTurn = false;
+                    monsterTurn = false;
                     if (monsterCard.DamageCom.isDead)
                     {
                         self.AttackLoopTween?.Kill();
@@ -158,7 +158,7 @@ namespace ET
                 }
                 else
                 {
-                    MonsterTurn = true;
+                    monsterTurn = true;
                     if (monsterCard.DamageCom.isDead)
                     {
                         self.AttackLoopTween?.Kill();
@@ -342,14 +342,14 @@ namespace ET
         {
             WJSSEquipComboEntity weapon;
             // 首先获取当前武器
-            int totalIndex = self.BattleWeaponIndex / 2;
+            int comboIndex = self.BattleWeaponIndex / 2;
             if (self.NextIsLeft)
             {
-                weapon = self.LeftWeaponComList[totalIndex];
+                weapon = self.LeftWeaponComList[comboIndex];
             }
             else
             {
-                weapon = self.RightWeaponComList[totalIndex];
+                weapon = self.RightWeaponComList[comboIndex];
             }
 
             return weapon;
@@ -573,9 +573,9 @@ namespace ET
                 return;
             }
             int comboIndex = (int)self.SelectEquipCombo.data;
-            GComponent obj = (GComponent)context.data;
+            GComponent listItem = (GComponent)context.data;
             var combo = self.LeftWeaponComList[comboIndex];
-            int configId = (int)obj.data;
+            int configId = (int)listItem.data;
             if (self.DragType == 0)
             {
                 var comboData = self.data.LeftEquipList[comboIndex];
@@ -588,11 +588,11 @@ namespace ET
                 int leftCount = WJSSBagComponentSystem.GetLeftEquipMatCount(WJSSBagComponent.Instance, comboData.equipId);
                 if (leftCount <= 0)
                 {
-                    self.EquipSkillCom.m_EquipList.RemoveChildToPool(obj);
+                    self.EquipSkillCom.m_EquipList.RemoveChildToPool(listItem);
                 }
                 else
                 {
-                    ((GTextField)obj.GetChild("Count")).text = leftCount.ToString();
+                    ((GTextField)listItem.GetChild("Count")).text = leftCount.ToString();
                 }
 
                 var selectedCom = self.SelectEquipCombo.asCom;
@@ -609,11 +609,11 @@ namespace ET
                 int leftCount = WJSSBagComponentSystem.GetLeftZhaoShiMatCount(WJSSBagComponent.Instance, configId);
                 if (leftCount <= 0)
                 {
-                    self.EquipSkillCom.m_SkillList.RemoveChildToPool(obj);
+                    self.EquipSkillCom.m_SkillList.RemoveChildToPool(listItem);
                 }
                 else
                 {
-                    ((GTextField)obj.GetChild("Count")).text = leftCount.ToString();
+                    ((GTextField)listItem.GetChild("Count")).text = leftCount.ToString();
                 }
                 // 显示
                 var leftSkill = (GTextField)self.SelectEquipCombo.asCom.GetChild("LeftSkill");
@@ -636,9 +636,9 @@ namespace ET
             }
             FairyGUI.GComponent selectedCom = self.SelectEquipCombo.asCom;
             int comboIndex = (int)self.SelectEquipCombo.data;
-            GComponent obj = (GComponent)context.data;
+            GComponent listItem = (GComponent)context.data;
             var combo = self.RightWeaponComList[comboIndex];
-            int configId = (int)obj.data;
+            int configId = (int)listItem.data;
             if (self.DragType == 0)
             {
                 combo.BindEquip(configId);
@@ -649,11 +649,11 @@ namespace ET
                 int leftCount = WJSSBagComponentSystem.GetLeftEquipMatCount(WJSSBagComponent.Instance, comboData.equipId);
                 if (leftCount <= 0)
                 {
-                    self.EquipSkillCom.m_EquipList.RemoveChildToPool(obj);
+                    self.EquipSkillCom.m_EquipList.RemoveChildToPool(listItem);
                 }
                 else
                 {
-                    ((GTextField)obj.GetChild("Count")).text = leftCount.ToString();
+                    ((GTextField)listItem.GetChild("Count")).text = leftCount.ToString();
                 }
 
                 var rightEquip = (GTextField)selectedCom.GetChild("RightEquip");
@@ -670,11 +670,11 @@ namespace ET
                 int leftCount = WJSSBagComponentSystem.GetLeftZhaoShiMatCount(WJSSBagComponent.Instance, configId);
                 if (leftCount <= 0)
                 {
-                    self.EquipSkillCom.m_SkillList.RemoveChildToPool(obj);
+                    self.EquipSkillCom.m_SkillList.RemoveChildToPool(listItem);
                 }
                 else
                 {
-                    ((GTextField)obj.GetChild("Count")).text = leftCount.ToString();
+                    ((GTextField)listItem.GetChild("Count")).text = leftCount.ToString();
                 }
                 // 显示
                 var rightSkill = (GTextField)selectedCom.GetChild("RightSkill");
@@ -756,19 +756,19 @@ namespace ET
         public static void OnCastWeaponDrop(this WJSSHeroCardComponent self, FairyGUI.EventContext context)
         {
             CastEquipData data = new CastEquipData();
-            GComponent obj = (GComponent)context.data;
-            data.equipId = (int)obj.data;
+            GComponent listItem = (GComponent)context.data;
+            data.equipId = (int)listItem.data;
 
             // One bag item is spent for each drop, the same as a combo drop.
             WJSSBagComponentSystem.CostEquipMat(WJSSBagComponent.Instance, data.equipId, 1);
             int leftCount = WJSSBagComponentSystem.GetLeftEquipMatCount(WJSSBagComponent.Instance, data.equipId);
             if (leftCount <= 0)
             {
-                self.EquipSkillCom.m_EquipList.RemoveChildToPool(obj);
+                self.EquipSkillCom.m_EquipList.RemoveChildToPool(listItem);
             }
             else
             {
-                ((GTextField)obj.GetChild("Count")).text = leftCount.ToString();
+                ((GTextField)listItem.GetChild("Count")).text = leftCount.ToString();
             }
             var equipConfig = WJSSEquipConfigCategory.Instance.Get(data.equipId);
             // The throw count starts at the equip's NaiJiu value from config.
@@ -808,29 +808,29 @@ namespace ET
             {
                 int index = i;
                 var data = WJSSBagComponent.Instance.bagData.NeiGongList[index];
-                var gobj = FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCom.m_NeiGongList.AddItemFromPool().asCom;
-                GTextField descText = (GTextField)gobj.GetChild("Desc");
-                GTextField neigongName = (GTextField)gobj.GetChild("NeiGongName");
+                var neiGongItem = FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCom.m_NeiGongList.AddItemFromPool().asCom;
+                GTextField descText = (GTextField)neiGongItem.GetChild("Desc");
+                GTextField neigongName = (GTextField)neiGongItem.GetChild("NeiGongName");
                 var config = WJSSSkillConfigCategory.Instance.Get(data.ConfigId);
                 descText.text = config.GetNeiGongDesc(data.level);
                 neigongName.text = config.SkillName + " Lv." + data.level;
-                var levelUpBtn = gobj.GetChild("LevelUp").asButton;
+                var levelUpBtn = neiGongItem.GetChild("LevelUp").asButton;
                 levelUpBtn.title = "升级(各" + lvMat + "个)";
                 levelUpBtn.onClick.Set(() =>
                 {
-                    self.LevelUpNeiGong(gobj, data);
+                    self.LevelUpNeiGong(neiGongItem, data);
                 });
-                var forgetBtn = gobj.GetChild("Forget").asButton;
+                var forgetBtn = neiGongItem.GetChild("Forget").asButton;
                 forgetBtn.onClick.Set(() =>
                 {
-                    self.ForgetNeiGong(data.ConfigId, gobj);
+                    self.ForgetNeiGong(data.ConfigId, neiGongItem);
                 });
             }
             FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCtrl.selectedIndex = 1;
 
         }
 
-        public static void LevelUpNeiGong(this WJSSHeroCardComponent self, FairyGUI.GComponent neigongBtn, SkillData data)
+        public static void LevelUpNeiGong(this WJSSHeroCardComponent self, FairyGUI.GComponent item, SkillData data)
         {
             // Level 10 is the cap. Each level costs matCount of both item 5001 and item 5002, and
             // the count depends on GameDegree.
@@ -845,8 +845,8 @@ namespace ET
                 FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance, "材料不足");
                 return;
             }
-            GTextField descText = (GTextField)neigongBtn.GetChild("Desc");
-            GTextField neigongName = (GTextField)neigongBtn.GetChild("NeiGongName");
+            GTextField descText = (GTextField)item.GetChild("Desc");
+            GTextField neigongName = (GTextField)item.GetChild("NeiGongName");
             // The level goes up only after the materials are spent. LevelupNum then adds one
             // level's worth, because the bonus is config value times level.
             data.level++;
@@ -860,8 +860,7 @@ namespace ET
 
         public static void ForgetNeiGong(this WJSSHeroCardComponent self, int configId, FairyGUI.GComponent item)
         {
-            var result = WJSSBagComponentSystem.ForgetNeiGong(WJSSBagComponent.Instance, configId);
-            if (!result)
+            if (!WJSSBagComponentSystem.ForgetNeiGong(WJSSBagComponent.Instance, configId))
             {
                 return;
             }
