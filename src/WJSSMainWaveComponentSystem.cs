@@ -107,8 +107,7 @@ namespace ET
         public static void RefreshDoor(this WJSSMainWaveComponent self)
         {
             //检查并消耗玉玲珑
-            bool cost = WJSSBagComponentSystem.CheckAndCostMat(WJSSBagComponent.Instance, 5013, 1);
-            if (!cost)
+            if (!WJSSBagComponentSystem.CheckAndCostMat(WJSSBagComponent.Instance, 5013, 1))
             {
                 FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance, "缺少玉玲珑");
                 return;
@@ -181,7 +180,7 @@ namespace ET
         
         public static void StartVMove(this WJSSMainWaveComponent self, int dir)
         {
-            //水平移动会改变当前纵向列，所以先要加个单次移动中锁
+            // One move at a time, as in StartHMove.
             if (self.MoveState)
             {
                 return;
@@ -195,8 +194,8 @@ namespace ET
         {
             // Slot 0 is the front row. The map ends when the front row is the last row of RowList.
             int currentProgress = WJSSBlockCardEntitySystem.CardData(self.CurrentCardArr[0]).ProgressRowIndex;
-            int totalRow = GameRecordComponent.Instance.GameRecord.MapProgress.RowList.Count-1;
-            if (currentProgress == totalRow)
+            int lastRow = GameRecordComponent.Instance.GameRecord.MapProgress.RowList.Count-1;
+            if (currentProgress == lastRow)
             {
                 return true;
             }
@@ -235,9 +234,9 @@ namespace ET
                 }
                 self.KBState = false;
                 GameRecordComponent.Instance.GameRecord.MapProgress.mapId = -1;
-                bool isOver = self.GenNextDoor();
+                bool hasNextDoor = self.GenNextDoor();
                 // True means another door follows. False means GameSuccess has already run.
-                if (isOver)
+                if (hasNextDoor)
                 {
                     self.ShowEntranceDoor();
                     FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCom.m_PassTip.visible = true;
@@ -350,10 +349,10 @@ namespace ET
             
             MapGroupData map = self.GetCurrrentMap();
             // The level just chosen at the door is assumed to be the last entry of LevelHistory.
-            int currentMapIndex = map.LevelHistory[map.LevelHistory.Count - 1];
-            GameRecordComponent.Instance.GameRecord.MapProgress.mapId = currentMapIndex;
+            int mapId = map.LevelHistory[map.LevelHistory.Count - 1];
+            GameRecordComponent.Instance.GameRecord.MapProgress.mapId = mapId;
             GameRecordComponent.Instance.GameRecord.MapProgress.RowNodeIndex = 0;
-            self.currentMap = WJSSMapConfigCategory.Instance.Get(currentMapIndex);
+            self.currentMap = WJSSMapConfigCategory.Instance.Get(mapId);
             self.MonsterNameArr = self.currentMap.Monster.Split('|');
             self.MatNameArr = self.currentMap.MatName.Split('|');
             // The two per-map material counts are wiped on entering a map, because their names and
@@ -364,7 +363,7 @@ namespace ET
             FUI_MainPanelComponent.Instance.mainPanel.m_Mat2Count.text = WJSSMainWaveComponent.Instance.MatNameArr[1] + " x 0";
             // 2001..2011 is the monster config range that rows are built from. The same range is
             // used by InsertMap.
-            GameRecordComponent.Instance.GameRecord.MapProgress.RowList = self.GenRowList(currentMapIndex, 2001, 2011);
+            GameRecordComponent.Instance.GameRecord.MapProgress.RowList = self.GenRowList(mapId, 2001, 2011);
             
             // Three rows fill the visible 3x3 board and advance RowNodeIndex past them.
             self.ShowCardFrom1Row(3);
@@ -629,7 +628,7 @@ namespace ET
         public static List<RowData> GenRowList(this WJSSMainWaveComponent self,int mapId,int startConfigId,int maxId)
         {
             int upLevelNum =  GlobalGameComponent.Instance.commonConfig.LevelUpCount;
-            int DoubleNum = GlobalGameComponent.Instance.commonConfig.DoubleCount;
+            int doubleNum = GlobalGameComponent.Instance.commonConfig.DoubleCount;
             int countPerMonster = GlobalGameComponent.Instance.commonConfig.CardCountPerMonster;
             int levelOffset = GlobalGameComponent.Instance.commonConfig.LevelOffset;
             List<int> equipIdPool = new List<int>();
@@ -648,10 +647,10 @@ namespace ET
             do
             {
                 // Each monster group of countPerMonster rows picks upLevelNum rows that get a
-                // higher-level monster and DoubleNum rows that get the double layout. Both are
+                // higher-level monster and doubleNum rows that get the double layout. Both are
                 // chosen without repeats from 0..countPerMonster-1.
                 int[] levelUp = RandomHelper.RandomAreaNoRepeat(0,countPerMonster, upLevelNum);
-                int[] doubleAtk = RandomHelper.RandomAreaNoRepeat(0,countPerMonster, DoubleNum);
+                int[] doubleAtk = RandomHelper.RandomAreaNoRepeat(0,countPerMonster, doubleNum);
                 for (int j = 0;j< countPerMonster;j++)
                 {
                     RowData rowData = new RowData();
@@ -753,8 +752,8 @@ namespace ET
                                 if (mapCardColum == k)
                                 {
                                     rowData.CardType.Add(2);
-                                    int materialCount = RandomHelper.RandomNumber(0, 2);
-                                    int materialId = startConfigId + cursor + materialCount * 20;
+                                    int materialType = RandomHelper.RandomNumber(0, 2);
+                                    int materialId = startConfigId + cursor + materialType * 20;
                                     rowData.CardId.Add(materialId);
                                 }
                                 else if(levelUpIndex == -1)
