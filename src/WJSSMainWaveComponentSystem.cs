@@ -347,7 +347,7 @@ namespace ET
             FUI_MainPanelComponent.Instance.mainPanel.m_WQKBtn.Visible = GameRecordComponent.Instance.GameRecord.GameDegree > 1;
             FUI_MainPanelComponent.Instance.mainPanel.m_Degree.text = CommonValue.GameDegree[GameRecordComponent.Instance.GameRecord.GameDegree];
             
-            MapGroupData map = self.GetCurrrentMap();
+            MapGroupData map = self.GetCurrentMap();
             // The level just chosen at the door is assumed to be the last entry of LevelHistory.
             int mapId = map.LevelHistory[map.LevelHistory.Count - 1];
             GameRecordComponent.Instance.GameRecord.MapProgress.mapId = mapId;
@@ -964,7 +964,7 @@ namespace ET
             return self.CurrentCardArr[Colume];
         }
 
-        public static MapGroupData GetCurrrentMap(this WJSSMainWaveComponent self)
+        public static MapGroupData GetCurrentMap(this WJSSMainWaveComponent self)
         {
             return GameRecordComponent.Instance.GameRecord.MapList[GameRecordComponent.Instance.GameRecord.MapLevel];
         }
