@@ -24,20 +24,20 @@ namespace ET
 
         public static void InitCard(this WJSSBlockCardEntity self, int configId)
         {
-            var rate1 = WJSSMainWaveComponentSystem.MonsterHPRate(WJSSMainWaveComponent.Instance);
-            var rate2 = WJSSMainWaveComponentSystem.MonsterDamageRate(WJSSMainWaveComponent.Instance);
+            var hpRate = WJSSMainWaveComponentSystem.MonsterHPRate(WJSSMainWaveComponent.Instance);
+            var damageRate = WJSSMainWaveComponentSystem.MonsterDamageRate(WJSSMainWaveComponent.Instance);
             // GameDegree indexes the config array directly, so it must lie within GameDegreeRate's
             // bounds.
-            var rate3 = GlobalGameComponent.Instance.commonConfig.GameDegreeRate[GameRecordComponent.Instance.GameRecord.GameDegree];
+            var degreeRate = GlobalGameComponent.Instance.commonConfig.GameDegreeRate[GameRecordComponent.Instance.GameRecord.GameDegree];
             self.config = UnitConfigCategory.Instance.Get(configId);
             
             // 生成卡牌基础数值
-            self.numCom.Set(NumericType.DamageBase, self.config.Damage.NumRateHandle(rate2).NumRateHandle(rate3));
+            self.numCom.Set(NumericType.DamageBase, self.config.Damage.NumRateHandle(damageRate).NumRateHandle(degreeRate));
             // Rates are applied one after another and each step truncates. Example: HP 100 at 150%
             // then 110% gives 150, then 165.
-            self.numCom.Set(NumericType.MaxHPBase, self.config.HP.NumRateHandle(rate1).NumRateHandle(rate3));
+            self.numCom.Set(NumericType.MaxHPBase, self.config.HP.NumRateHandle(hpRate).NumRateHandle(degreeRate));
             // 为了妖塔需要这样 不然HP在100%~101%之间会结算错误
-            self.numCom.Set(NumericType.HPBase, self.config.HP.NumRateHandle(rate1).NumRateHandle(rate3));
+            self.numCom.Set(NumericType.HPBase, self.config.HP.NumRateHandle(hpRate).NumRateHandle(degreeRate));
         }
 
         // 初始化主角的数值
@@ -83,8 +83,7 @@ namespace ET
 
         public static CardData CardData(this WJSSBlockCardEntity self)
         {
-            WJSSMainWaveCardLogicComponent com = self.mainWaveLogic;
-            return com.cardData;
+            return self.mainWaveLogic.cardData;
         }
 
         public static void SetMonsterType(this WJSSBlockCardEntity self, CardData data)
