@@ -23,10 +23,10 @@ namespace ET
                 if (change > 0)
                 {
                     // 如果是实际红量提升 补到当前血量（通过基础血量补到目标血量）
-                    long addHp = args.Old - curHp;
+                    long lostHp = args.Old - curHp;
                     // HP is written through HPBase, which fires the HP watcher below, so the new
                     // max must already be set.
-                    entity.numCom.Set(NumericType.HPBase, args.New - addHp);
+                    entity.numCom.Set(NumericType.HPBase, args.New - lostHp);
                 }
                 else if (change < 0)
                 {
