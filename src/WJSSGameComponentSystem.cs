@@ -108,9 +108,8 @@ namespace ET
             }
             // All counters share a single fixed GameNumStatistics record that is fetched by object
             // id.
-            LCObject result = await new LCQuery<LCObject>("GameNumStatistics")
+            self.GameNumLC = await new LCQuery<LCObject>("GameNumStatistics")
             .Get("649c525d713e015b68237def");
-            self.GameNumLC = result;
             
         }
 
@@ -159,34 +158,34 @@ namespace ET
             {
                return;
             }
-            // A zero stat gives infinity or NaN. If GG is 0, ting is 0 and teng is infinity, so
-            // only WXRate3 is counted; if both are 0, NaN fails every comparison.
-            float ting = (float)GG / (float)WX;
-            float teng = (float)WX / (float)GG;
+            // A zero stat gives infinity or NaN. If GG is 0, ggRatio is 0 and wxRatio is infinity,
+            // so only WXRate3 is counted; if both are 0, NaN fails every comparison.
+            float ggRatio = (float)GG / WX;
+            float wxRatio = (float)WX / GG;
             // Each ratio is counted in at most one bucket, for 1x, 2x or 3x and above. When GG
             // equals WX, both GGRate1 and WXRate1 are counted.
-            if(ting >= 3)
+            if(ggRatio >= 3)
             {
                 self.GameNumLC.Increment("GGRate3",1);
             }
-            else if(ting >= 2)
+            else if(ggRatio >= 2)
             {
                 self.GameNumLC.Increment("GGRate2",1);
             }
-            else if(ting >= 1)
+            else if(ggRatio >= 1)
             {
                 self.GameNumLC.Increment("GGRate1",1);
             }
 
-            if(teng >= 3)
+            if(wxRatio >= 3)
             {
                 self.GameNumLC.Increment("WXRate3",1);
             }
-            else if(teng >= 2)
+            else if(wxRatio >= 2)
             {
                 self.GameNumLC.Increment("WXRate2",1);
             }
-            else if(teng >= 1)
+            else if(wxRatio >= 1)
             {
                 self.GameNumLC.Increment("WXRate1",1);
             }
@@ -220,8 +219,7 @@ namespace ET
             {
                 if(data.LeftEquipList[i].skill != null)
                 {
-                    var skillconfigid = WJSSHeroCardComponent.Instance.data.LeftEquipList[i].skill.ConfigId;
-                    skillList.Add(skillconfigid);
+                    skillList.Add(data.LeftEquipList[i].skill.ConfigId);
                 }
                 else
                 {
@@ -232,8 +230,7 @@ namespace ET
 
                 if(data.RightEquipList[i].skill != null)
                 {
-                    var skillconfigid = WJSSHeroCardComponent.Instance.data.RightEquipList[i].skill.ConfigId;
-                    skillList.Add(skillconfigid);
+                    skillList.Add(data.RightEquipList[i].skill.ConfigId);
                 }
                 else
                 {
@@ -274,10 +271,10 @@ namespace ET
                 // run is won.
                 DOTween.To(() => 0, x => { }, 1, 1f).SetLoops(-1).OnStepComplete(() =>
                 {
-                    var r = GameRecordComponent.Instance.GameRecord;
-                    if (r.MapProgress.mapId != -1 && !r.MapProgress.isFail && self.MainPanel.m_MainProcessCtrl.selectedIndex == 2)
+                    var record = GameRecordComponent.Instance.GameRecord;
+                    if (record.MapProgress.mapId != -1 && !record.MapProgress.isFail && self.MainPanel.m_MainProcessCtrl.selectedIndex == 2)
                     {
-                        r.GameTime++;
+                        record.GameTime++;
                     }
                 });
             }
