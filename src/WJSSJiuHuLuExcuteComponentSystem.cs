@@ -15,10 +15,10 @@ namespace ET
         public static void AddPrizeDirectly(this WJSSJiuHuLuExcuteComponent self)
         {
             //increase
-            int RandomRate = self.matCom.matConfig.Data[1];
-            int RandomData=RandomHelper.RandomNumber(0, 100);
+            int bonusRate = self.matCom.matConfig.Data[1];
+            int roll=RandomHelper.RandomNumber(0, 100);
             int leftCount;
-            if (RandomData < RandomRate)
+            if (roll < bonusRate)
             {
                 leftCount=WJSSBagComponentSystem.AddMat(WJSSBagComponent.Instance, 5002,self.matCom.matConfig.Data[2]);
                 

@@ -69,13 +69,13 @@ namespace ET
             self.card.m_CardTypeCtrl.selectedIndex = 3;
             
             //增加掉落
-            int rate=RandomHelper.RandomNumber(0, 100);
-            int addRate = self.config.SkillBookRate;
+            int roll=RandomHelper.RandomNumber(0, 100);
+            int dropRate = self.config.SkillBookRate;
             if (self.cardData.IsMiShi)
             {
-                addRate += 30;
+                dropRate += 30;
             }
-            if (rate < addRate)
+            if (roll < dropRate)
             {
                 int BookArrLength = WJSSMainWaveComponent.Instance.currentMap.SkillBooks.Length;
                 // The pick is uniform over the map's SkillBooks list. An empty list leaves no
