@@ -34,15 +34,14 @@ namespace ET
 
             // Materials are checked and spent in one call. When there are too few, the skill is
             // not granted.
-            var checkNext = WJSSBagComponentSystem.CheckAndCostMatArr(WJSSBagComponent.Instance, matIdArr, matCountArr);
-            if (!checkNext)
+            if (!WJSSBagComponentSystem.CheckAndCostMatArr(WJSSBagComponent.Instance, matIdArr, matCountArr))
             {
                 FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance,"材料不足");
                 return false;
             }
-            var haveData = WJSSSkillConfigCategory.Instance.Get(self.config.Data[0]);
+            var skillConfig = WJSSSkillConfigCategory.Instance.Get(self.config.Data[0]);
             WJSSBagComponentSystem.AddZhaoShiMat(WJSSBagComponent.Instance, self.config.Data[0], 1);
-            WJSSBagComponentSystem.ShowSkillTip(WJSSBagComponent.Instance, "获得秘笈:" + haveData.SkillName);
+            WJSSBagComponentSystem.ShowSkillTip(WJSSBagComponent.Instance, "获得秘笈:" + skillConfig.SkillName);
             return true;
         }
 

@@ -39,8 +39,7 @@ namespace ET
             bool result = true;
             for (int i = 0; i < IdArr.Length; i++)
             {
-                bool suc=CheckMatEnough(self,IdArr[i],CountArr[i]);
-                result &= suc;
+                result &= CheckMatEnough(self,IdArr[i],CountArr[i]);
             }
 
             return result;
