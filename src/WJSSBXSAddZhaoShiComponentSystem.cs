@@ -17,7 +17,7 @@ namespace ET
         /// 2, 9, 1] needs 2 of material 7 and 1 of material 9 and gives skill 500. An even length
         /// would make the last read run past the end of the array.
         /// </summary>
-        public static bool SelectAciton(this WJSSBXSAddZhaoShiComponent self)
+        public static bool SelectAction(this WJSSBXSAddZhaoShiComponent self)
         {
             var matListLen = (self.config.Data.Length - 1) / 2;
             var matIdArr = new int[matListLen];

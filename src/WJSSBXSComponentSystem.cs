@@ -125,7 +125,7 @@ namespace ET
                 return;
             }
             WJSSBXSAddZhaoShiComponent option = self.OptionList[index];
-            if (!option.SelectAciton())
+            if (!option.SelectAction())
             {
                 return;
             }
