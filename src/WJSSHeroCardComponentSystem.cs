@@ -806,8 +806,7 @@ namespace ET
             int lvMat = GlobalGameComponent.Instance.commonConfig.NeiGonglvUpCost[GameRecordComponent.Instance.GameRecord.GameDegree];
             for (int i = 0; i < WJSSBagComponent.Instance.bagData.NeiGongList.Count; i++)
             {
-                int index = i;
-                var data = WJSSBagComponent.Instance.bagData.NeiGongList[index];
+                var data = WJSSBagComponent.Instance.bagData.NeiGongList[i];
                 var neiGongItem = FUI_MainPanelComponent.Instance.mainPanel.m_NeiGongCom.m_NeiGongList.AddItemFromPool().asCom;
                 GTextField descText = (GTextField)neiGongItem.GetChild("Desc");
                 GTextField neigongName = (GTextField)neiGongItem.GetChild("NeiGongName");
