@@ -17,7 +17,7 @@ namespace ET
         /// 2, 9, 1] needs 2 of material 7 and 1 of material 9 and gives skill 500. An even length
         /// would make the last read run past the end of the array.
         /// </summary>
-        public static bool SelectAciton(this WJSSBXSAddZhaoShiComponent self)
+        public static bool SelectAction(this WJSSBXSAddZhaoShiComponent self)
         {
             var matListLen = (self.config.Data.Length - 1) / 2;
             var matIdArr = new int[matListLen];
@@ -34,15 +34,14 @@ namespace ET
 
             // Materials are checked and spent in one call. When there are too few, the skill is
             // not granted.
-            var checkNext = WJSSBagComponentSystem.CheckAndCostMatArr(WJSSBagComponent.Instance, matIdArr, matCountArr);
-            if (!checkNext)
+            if (!WJSSBagComponentSystem.CheckAndCostMatArr(WJSSBagComponent.Instance, matIdArr, matCountArr))
             {
                 FUI_MainPanelComponentSystem.ShowRedTip(FUI_MainPanelComponent.Instance,"材料不足");
                 return false;
             }
-            var haveData = WJSSSkillConfigCategory.Instance.Get(self.config.Data[0]);
+            var skillConfig = WJSSSkillConfigCategory.Instance.Get(self.config.Data[0]);
             WJSSBagComponentSystem.AddZhaoShiMat(WJSSBagComponent.Instance, self.config.Data[0], 1);
-            WJSSBagComponentSystem.ShowSkillTip(WJSSBagComponent.Instance, "获得秘笈:" + haveData.SkillName);
+            WJSSBagComponentSystem.ShowSkillTip(WJSSBagComponent.Instance, "获得秘笈:" + skillConfig.SkillName);
             return true;
         }
 
