@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The main panel's outer jobs (issues 6 and 7), each through the start as the host runs it.</summary>
+    /// <summary>The main panel's outer jobs, each through the start as the host runs it.</summary>
     public class OuterJobsTests : System.IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "outer-" + Guid.NewGuid().ToString("N"));
